@@ -1,0 +1,58 @@
+using UnityEngine;
+
+/// <summary>
+/// After a 4 s wait this zooms out toward maxOrtho, then 4 s later zooms in toward minOrtho while
+/// drifting to a fixed position.
+/// </summary>
+public class CameraZoomOut : MonoBehaviour
+{
+
+    public float targetOrtho;
+    public float zoomSpeed = 1.0f;
+    public float smoothSpeed = 2.0f;
+    public float minOrtho = 2.0f;
+    public float maxOrtho = 5.0f;
+    public int move;
+
+    // Use this for initialization
+    void Start()
+    {
+        targetOrtho = Camera.main.orthographicSize;
+    }
+
+    void Update()
+    {
+
+        if (move == 1)
+        {
+            // The target is clamped right after the jump, so it sits at maxOrtho. MoveTowards
+            // limits the real change to smoothSpeed per second.
+            targetOrtho += 5.0f * zoomSpeed;
+            targetOrtho = Mathf.Clamp(targetOrtho, minOrtho, maxOrtho);
+            Camera.main.orthographicSize = Mathf.MoveTowards(Camera.main.orthographicSize, targetOrtho, smoothSpeed * Time.deltaTime);
+        }
+        else if (move == 2)
+        {
+            targetOrtho -= 2.0f * zoomSpeed;
+            targetOrtho = Mathf.Clamp(targetOrtho, minOrtho, maxOrtho);
+            Camera.main.orthographicSize = Mathf.MoveTowards(Camera.main.orthographicSize, targetOrtho, smoothSpeed * Time.deltaTime);
+            transform.position = Vector3.Lerp(transform.position, new Vector3(0f, -1.71f, -10), 0.5f * Time.deltaTime);
+        }
+        if (move == 0)
+        {
+            // This runs every frame while move is 0, so many calls may queue, and each sets the
+            // same state.
+            Invoke("zoomout", 4f);
+        }
+    }
+
+    public void zoomout()
+    {
+        move = 1;
+        Invoke("zoomin", 4f);
+    }
+    public void zoomin()
+    {
+        move = 2;
+    }
+}

@@ -1,0 +1,132 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine.UI;
+using LitJson;
+ 
+public class Post : MonoBehaviour {
+
+    public JsonData itemdata;
+    public string appid;
+    public GameObject ads;
+    public GameObject BlackScreen;
+    public string description;
+    public string applink;
+    public string appnumber;
+
+
+    void Start () {
+
+		string params1 = "http://www.promo-host.example/marketing/app/get_id.php";
+		WWW www = new WWW(params1);
+		StartCoroutine(WaitForRequest(www));
+        ads.SetActive(false);
+        BlackScreen.SetActive(false);
+        Invoke("done2",2f);
+        Invoke("done",3f);
+
+
+    }
+ 		
+	//jsondata
+	IEnumerator WaitForRequest(WWW www)
+	{
+		yield return www;
+		// check for errors
+		if (www.error == null)
+		{
+			itemdata = JsonMapper.ToObject(www.text);
+			
+			
+			
+			appid =  itemdata["1"]["initialAdCategoryId"].ToString();
+            Debug.Log(appid);
+			
+			
+			
+		}
+		else {
+			Debug.Log("WWW Error: "+ www.error);
+		}    
+	}
+
+    public void done()
+    {
+       
+        string p = description;
+        WWW w = new WWW(p);
+        StartCoroutine(WaitForRequest1(w));
+
+    }
+
+    IEnumerator WaitForRequest1(WWW www)
+    {
+        yield return www;
+        // check for errors
+        if (www.error == null)
+        {
+            ads.SetActive(true);
+            BlackScreen.SetActive(true);
+
+            var texture = www.texture;
+            ads.GetComponent<RawImage>().texture = texture;
+            
+        }
+        else {
+            Debug.Log("WWW Error: "+ www.error);
+            done();
+        }    
+
+    }
+
+    public void cross()
+    {
+
+        BlackScreen.SetActive(false);
+        Destroy(ads);
+    }
+    public void redirect()
+    {
+
+        Application.OpenURL(applink);
+
+    }
+    IEnumerator WaitForRequest2(WWW www)
+    {
+        yield return www;
+        // check for errors
+        if (www.error == null)
+        {
+            itemdata = JsonMapper.ToObject(www.text);
+
+            description =  itemdata[0]["Landscape Image"].ToString();
+            applink = itemdata[0]["app_link"].ToString();
+
+            Debug.Log(applink);
+
+
+        }
+        else
+        {
+            Debug.Log("WWW Error: " + www.error);
+        }
+    }
+
+    public void done2()
+    {
+        Debug.Log("Posting JSON...");
+        appnumber = appid;
+        Debug.Log(appnumber);
+        string rul = "http://promo-host.example/game/index.php/json/app_list?app_type=2&category_id=" +appnumber;
+        string limit = "&limit=" + "1";
+
+        Debug.Log(rul);
+
+        WWW w = new WWW(rul + limit);
+
+
+        StartCoroutine(WaitForRequest2(w));
+
+    }
+
+}

@@ -1,0 +1,55 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using LitJson;
+
+public class moregames : MonoBehaviour {
+
+	public JsonData itemdata;
+	public string appid;
+
+	void Start () {
+       packegname();
+        
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+   
+   
+	//jsondata
+	IEnumerator WaitForRequest(WWW www)
+	{
+		yield return www;
+		// check for errors
+		if (www.error == null)
+		{
+            PlayerPrefs.SetInt("notadsload", 0);
+            itemdata = JsonMapper.ToObject(www.text);
+			
+			
+			
+			appid =  itemdata["1"]["moreAdPackage"].ToString();
+		
+			
+			
+		}
+		else {
+            PlayerPrefs.SetInt("notadsload", 1);
+            Debug.Log("WWW Error: "+ www.error);
+		}    
+	}
+
+	
+	public void packegname()
+	{
+
+        string params1 = "http://www.promo-host.example/marketing/app/get_id.php";
+		WWW www = new WWW(params1);
+		StartCoroutine(WaitForRequest(www));
+		
+	}
+
+}

@@ -1,0 +1,475 @@
+using UnityEngine;
+using System.Collections;
+using LitJson;
+using System.Collections.Generic;
+using UnityEngine.UI;
+public class moregameslink : MonoBehaviour {
+
+	public string view;
+	public string view1;
+	public string view2;
+	public string view3;
+	public string view4;
+	public string view5;
+	public string view6;
+	public string view7;
+	public string view8;
+	public string view9;
+
+	public Text[] title;
+
+	public Text[] description;
+
+	public string links;
+	public string links1;
+	public string links2;
+	public string links3;
+	public string links4;
+	public string links5;
+	public string links6;
+	public string links7;
+	public string links8;
+	public string links9;
+
+	public GameObject morecanvas;
+
+	public GameObject[] ads;
+
+
+	// Use this for initialization
+	void Start () {
+
+		Invoke("data",1.0f);
+		Invoke("img1",2.0f);
+		Invoke("img2",2.0f);
+		Invoke("img3",2.0f);
+		Invoke("img4",2.0f);
+		Invoke("img5",2.0f);
+		Invoke("img6",2.0f);
+		Invoke("img7",2.0f);
+		Invoke("img8",2.0f);
+		Invoke("img9",2.0f);
+		Invoke("img10",2.0f);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	void Processjson(string jsonString)
+	{
+		JsonData jsondata = JsonMapper.ToObject(jsonString);
+		parseJSON info4 = new parseJSON();
+		info4.but_title = new System.Collections.ArrayList();
+		info4.but_image = new System.Collections.ArrayList();
+		info4.applink = new System.Collections.ArrayList();
+		info4.description = new System.Collections.ArrayList();
+
+
+		for(int m=0; m<jsondata["data"].Count;m++)
+		{
+			info4.but_image.Add(jsondata["data"][m]["app_icon"].ToString());
+			info4.but_title.Add(jsondata["data"][m]["app_title"].ToString());
+			info4.applink.Add(jsondata["data"][m]["app_link"].ToString());
+			info4.description.Add(jsondata["data"][m]["app_description"].ToString());
+		}
+
+		view = info4.but_image[0].ToString();
+		title[0].text = info4.but_title[0].ToString();
+		description[0].text = info4.description[0].ToString();
+		links = info4.applink[0].ToString();	
+		
+		view1 = info4.but_image[1].ToString();
+		title[1].text = info4.but_title[1].ToString();
+		description[1].text = info4.description[1].ToString();
+		links1 = info4.applink[1].ToString();	
+		
+		view2 = info4.but_image[2].ToString();
+		title[2].text = info4.but_title[2].ToString();
+		description[2].text = info4.description[2].ToString();
+		links2 = info4.applink[2].ToString();	
+		
+		view3 = info4.but_image[3].ToString();
+		title[3].text = info4.but_title[3].ToString();
+		description[3].text = info4.description[3].ToString();
+		links3 = info4.applink[3].ToString();	
+		
+		view4 = info4.but_image[4].ToString();
+		title[4].text = info4.but_title[4].ToString();
+		description[4].text = info4.description[4].ToString();
+		links4 = info4.applink[4].ToString();	
+		
+		view5 = info4.but_image[5].ToString();
+		title[5].text = info4.but_title[5].ToString();
+		description[5].text = info4.description[5].ToString();
+		links5 = info4.applink[5].ToString();	
+		
+		view6 = info4.but_image[6].ToString();
+		title[6].text = info4.but_title[6].ToString();
+		description[6].text = info4.description[6].ToString();
+		links6 = info4.applink[6].ToString();	
+		
+		view7 = info4.but_image[7].ToString();
+		title[7].text = info4.but_title[7].ToString();
+		description[7].text = info4.description[7].ToString();
+		links7 = info4.applink[7].ToString();	
+		
+		view8 = info4.but_image[8].ToString();
+		title[8].text = info4.but_title[8].ToString();
+		description[8].text = info4.description[8].ToString();
+		links8 = info4.applink[8].ToString();	
+		
+		view9 = info4.but_image[9].ToString();
+		title[9].text = info4.but_title[9].ToString();
+		description[9].text = info4.description[9].ToString();
+		links9 = info4.applink[9].ToString();
+	}
+
+	public void data()
+	{
+		string fetchads = "http://moregames.example/games/index.php/json/app_list_filter?current_game="+GameObject.FindWithTag("More").GetComponent<moregames>().appid+"&user_id=12&app_type=2&limit=all";
+		WWW www = new WWW(fetchads);
+		StartCoroutine(WaitForRequest(www));
+
+	}
+	
+	IEnumerator WaitForRequest(WWW www)
+	{
+		yield return www;
+		
+		// check for errors
+		if (www.error == null)
+		{			
+			PlayerPrefs.SetInt ("notadsload",0);
+			Processjson(www.data);
+		}
+		else 
+		{
+			PlayerPrefs.SetInt ("notadsload",1);
+			Debug.Log ("ERROR: " + www.error);
+		}
+	}
+	public void redirect()
+	{
+		Application.OpenURL(links);
+	}
+	public void redirect1()
+	{
+		Application.OpenURL(links1);
+	}
+	public void redirect2()
+	{
+		Application.OpenURL(links2);
+	}
+	public void redirect3()
+	{
+		Application.OpenURL(links3);
+	}
+	public void redirect4()
+	{
+		Application.OpenURL(links4);
+	}
+	public void redirect5()
+	{
+		Application.OpenURL(links5);
+	}
+	public void redirect6()
+	{
+		Application.OpenURL(links6);
+	}
+	public void redirect7()
+	{
+		Application.OpenURL(links7);
+	}
+	public void redirect8()
+	{
+		Application.OpenURL(links8);
+	}
+	public void redirect9()
+	{
+		Application.OpenURL(links9);
+	}
+	public void cross()
+	{
+		morecanvas.SetActive(false);
+
+	}
+
+	public void restart()
+	{
+		Application.LoadLevel (0);
+	}
+
+	public void img1()
+	{
+		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view;
+		
+		WWW url = new WWW(imageURL);
+		StartCoroutine(WaitForRequest1(url));
+
+	}
+
+	IEnumerator WaitForRequest1(WWW www)
+	{
+		yield return www;
+		
+		// check for errors
+		if (www.error == null)
+		{
+			PlayerPrefs.SetInt ("notadsload",0);
+			ads[0].SetActive (true);
+			Texture tex = www.texture;
+			
+			ads[0].GetComponent<RawImage>().texture = tex;
+		}
+		else 
+		{
+			PlayerPrefs.SetInt ("notadsload",1);
+			Debug.Log("WWW Error: "+ www.error);
+		}
+	}
+
+
+	public void img2()
+	{
+		
+		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view1;
+		
+		WWW url = new WWW(imageURL);
+		StartCoroutine(WaitForRequest2(url));
+		
+	}
+	
+	IEnumerator WaitForRequest2(WWW www)
+	{
+		yield return www;
+		
+		// check for errors
+		if (www.error == null)
+		{
+			ads[1].SetActive (true);
+			Texture tex = www.texture;
+			ads[1].GetComponent<RawImage>().texture = tex;
+		}
+		else 
+		{
+			Debug.Log("WWW Error: "+ www.error);
+		}
+	}
+	public void img3()
+	{
+		
+		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view2;
+		
+		WWW url = new WWW(imageURL);
+		StartCoroutine(WaitForRequest3(url));
+		
+	}
+	
+	IEnumerator WaitForRequest3(WWW www)
+	{
+		yield return www;
+		
+		// check for errors
+		if (www.error == null)
+		{
+			ads[2].SetActive (true);
+			Texture tex = www.texture;
+			
+			ads[2].GetComponent<RawImage>().texture = tex;
+		}
+		else 
+		{
+			Debug.Log("WWW Error: "+ www.error);
+		}
+	}
+	public void img4()
+	{
+		
+		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view3;
+		
+		WWW url = new WWW(imageURL);
+		StartCoroutine(WaitForRequest4(url));
+		
+	}
+	
+	IEnumerator WaitForRequest4(WWW www)
+	{
+		yield return www;
+		
+		// check for errors
+		if (www.error == null)
+		{
+			ads[3].SetActive (true);
+			Texture tex = www.texture;
+			
+			ads[3].GetComponent<RawImage>().texture = tex;
+		}
+		else 
+		{
+			Debug.Log("WWW Error: "+ www.error);
+		}
+	}
+	public void img5()
+	{
+		
+		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view4;
+		
+		WWW url = new WWW(imageURL);
+		StartCoroutine(WaitForRequest5(url));
+		
+	}
+	
+	IEnumerator WaitForRequest5(WWW www)
+	{
+		yield return www;
+		
+		// check for errors
+		if (www.error == null)
+		{
+			ads[4].SetActive (true);
+			Texture tex = www.texture;
+			
+			ads[4].GetComponent<RawImage>().texture = tex;
+		}
+		else 
+		{
+			Debug.Log("WWW Error: "+ www.error);
+		}
+	}
+	public void img6()
+	{
+		
+		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view5;
+		
+		WWW url = new WWW(imageURL);
+		StartCoroutine(WaitForRequest6(url));
+		
+	}
+	
+	IEnumerator WaitForRequest6(WWW www)
+	{
+		yield return www;
+		
+		// check for errors
+		if (www.error == null)
+		{
+			ads[5].SetActive (true);
+			Texture tex = www.texture;
+			
+			ads[5].GetComponent<RawImage>().texture = tex;
+		}
+		else 
+		{
+			Debug.Log("WWW Error: "+ www.error);
+		}
+	}
+	public void img7()
+	{
+		
+		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view6;
+		
+		WWW url = new WWW(imageURL);
+		StartCoroutine(WaitForRequest7(url));
+		
+	}
+	
+	IEnumerator WaitForRequest7(WWW www)
+	{
+		yield return www;
+		
+		// check for errors
+		if (www.error == null)
+		{
+			ads[6].SetActive (true);
+			Texture tex = www.texture;
+			
+			ads[6].GetComponent<RawImage>().texture = tex;
+		}
+		else 
+		{
+			Debug.Log("WWW Error: "+ www.error);
+		}
+	}
+	public void img8()
+	{
+		
+		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view7;
+		
+		WWW url = new WWW(imageURL);
+		StartCoroutine(WaitForRequest8(url));
+		
+	}
+	
+	IEnumerator WaitForRequest8(WWW www)
+	{
+		yield return www;
+		
+		// check for errors
+		if (www.error == null)
+		{
+			ads[7].SetActive (true);
+			Texture tex = www.texture;
+			
+			ads[7].GetComponent<RawImage>().texture = tex;
+		}
+		else 
+		{
+			Debug.Log("WWW Error: "+ www.error);
+		}
+	}
+	public void img9()
+	{
+		
+		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view8;
+		
+		WWW url = new WWW(imageURL);
+		StartCoroutine(WaitForRequest9(url));
+		
+	}
+	
+	IEnumerator WaitForRequest9(WWW www)
+	{
+		yield return www;
+		
+		// check for errors
+		if (www.error == null)
+		{
+			ads[8].SetActive (true);
+			Texture tex = www.texture;
+			
+			ads[8].GetComponent<RawImage>().texture = tex;
+		}
+		else 
+		{
+			Debug.Log("WWW Error: "+ www.error);
+		}
+	}
+	public void img10()
+	{
+		
+		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view9;
+		
+		WWW url = new WWW(imageURL);
+		StartCoroutine(WaitForRequest10(url));
+		
+	}
+	
+	IEnumerator WaitForRequest10(WWW www)
+	{
+		yield return www;
+		
+		// check for errors
+		if (www.error == null)
+		{
+			ads[9].SetActive (true);
+			Texture tex = www.texture;
+			
+			ads[9].GetComponent<RawImage>().texture = tex;
+		}
+		else 
+		{
+			Debug.Log("WWW Error: "+ www.error);
+		}
+	}
+}
