@@ -1,0 +1,41 @@
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in is one shared world, so the tests take turns.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts the game as the example does and plays the example's commands.</summary>
+static class Play
+{
+    /// <summary>With no promo server given, fetches go to a closed port on this machine and fail.</summary>
+    public static void Start(string proxy = "http://127.0.0.1:9")
+    {
+        HttpClient.DefaultProxy = new WebProxy(proxy);
+        Driver.Output = null;
+        Driver.Reset();
+        backgroundsound.exist = false;
+        moregameobject.exist = false;
+        cardScript.DO_NOT = false;
+        Scenes.Register();
+        Driver.Load(0);
+    }
+
+    public static void Do(params string[] commands)
+    {
+        foreach (string c in commands) Commands.Run(c);
+    }
+
+    public static bool Saw(string line) => Driver.Lines.Contains(line);
+
+    public static GameObject Object(string name) => Driver.Objects.First(o => o.name == name);
+
+    /// <summary>Moves on to the given scene as the level chooser and the loading screen do.</summary>
+    public static void Scene(int index)
+    {
+        Do("press Playareascript.Playbtn", $"press levelscreen.levelscreens {index}", "wait 6.1");
+        Assert.Equal(index, Application.loadedLevel);
+    }
+}
