@@ -1,0 +1,67 @@
+using UnityEngine;
+using Xunit;
+using static Play;
+
+public class PromoTests
+{
+    [Fact]
+    public void MoreGamesFillsThePanelFromTheServer()
+    {
+        using PromoServer server = new PromoServer();
+        Start($"http://127.0.0.1:{server.Port}");
+        Do("wait 2.1");
+        Assert.True(Saw("text title0 = \"Alphabet Train\"") && Saw("text title9 = \"Garden Friends\""));
+        Assert.DoesNotContain(Driver.Lines, l => l.Contains("Family Fun"));
+        Assert.True(Saw("show ads9") && Saw("texture ads9 = icon-garden-friends.png (68 bytes)"));
+        Do("press Playareascript.moregames");
+        Assert.True(Object("moregamecanvas").activeSelf);
+        Do("press More.redirect3");
+        Assert.True(Saw("open URL http://moregames.example/apps/shape-puzzle"));
+        Do("press More.cross");
+        Assert.False(Object("moregamecanvas").activeSelf);
+    }
+
+    [Fact]
+    public void PromoPopupShowsTheImageOfTheFetchedApp()
+    {
+        using PromoServer server = new PromoServer();
+        Start($"http://127.0.0.1:{server.Port}");
+        Do("wait 2.9");
+        Assert.False(Object("BlackScreen").activeSelf);
+        Do("wait 0.2");
+        Assert.True(Object("BlackScreen").activeSelf && Saw("texture ads = landscape-alphabet-train.png (68 bytes)"));
+        Do("press Post.redirect");
+        Assert.True(Saw("open URL http://promo-host.example/apps/alphabet-train"));
+        Do("press Post.cross");
+        Assert.False(Object("BlackScreen").activeSelf);
+        Assert.True(Saw("destroy ads"));
+    }
+
+    [Fact]
+    public void AdsUseTheFetchedUnitIds()
+    {
+        using PromoServer server = new PromoServer();
+        Start($"http://127.0.0.1:{server.Port}");
+        Do("wait 3.1");
+        Assert.True(Saw("banner banner-unit-0001 loaded at Bottom"));
+        Do("press Playareascript.Playbtn", "wait 3.1");
+        Assert.True(Saw("banner banner-unit-0001 shown"));
+        Do("press levelscreen.levelscreens 3", "wait 0.02");
+        Assert.True(Saw("interstitial interstitial-unit-0001 shown"));
+    }
+
+    [Fact]
+    public void WithoutTheServerTheGameGoesOnWithoutMoreGames()
+    {
+        Start();
+        Do("wait 3.1");
+        Assert.Equal(1, PlayerPrefs.GetInt("notadsload"));
+        Assert.Contains(Driver.Lines, l => l.StartsWith("log WWW Error: Connection refused"));
+        Assert.Contains(Driver.Lines, l => l.StartsWith("log ERROR: Connection refused"));
+        Do("press Playareascript.moregames");
+        Assert.False(Object("moregamecanvas").activeSelf);
+        Assert.False(Object("BlackScreen").activeSelf);
+        Do("press Playareascript.Playbtn");
+        Assert.Equal(1, Application.loadedLevel);
+    }
+}
