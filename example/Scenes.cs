@@ -19,6 +19,7 @@ public static partial class Scenes
         Driver.Register(0, StartScreen);
         Driver.Register(1, LevelScreen);
         Driver.Register(2, () => { Common(); Make("loading").AddComponent<loading>(); });
+        RegisterGames();
     }
 
     static void StartScreen()
@@ -62,7 +63,7 @@ public static partial class Scenes
     /// What every scene has: the camera, the more-games panel (active, so FindWithTag sees it) and
     /// the "More" object with moregames and moregameslink.
     /// </summary>
-    static GameObject Common()
+    static GameObject Common(bool balloons = false)
     {
         GameObject camera = Make("Main Camera", "MainCamera");
         camera.AddComponent<Camera>();
@@ -80,6 +81,15 @@ public static partial class Scenes
             a.AddComponent<RawImage>();
             a.transform.parent = panel.transform;
             a.SetActive(false);
+        }
+        if (balloons)
+        {
+            // Balloons can be tapped here; they vanish on meeting the trigger above the screen.
+            Make("tapBalloon").AddComponent<AudioSource>();
+            Make("Wrong").AddComponent<AudioSource>();
+            BoxCollider2D top = Make("overballoon", "overballoon", 0, 6).AddComponent<BoxCollider2D>();
+            top.size = new Vector2(30, 1);
+            top.isTrigger = true;
         }
         return camera;
     }
@@ -118,8 +128,7 @@ public static partial class Scenes
     {
         if (type == typeof(GameObject)) return Make(name);
         if (type == typeof(Transform)) return Make(name).transform;
-        if (typeof(Component).IsAssignableFrom(type))
-            return typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(Make(name), null);
+        if (typeof(Component).IsAssignableFrom(type)) return Add(Make(name), type);
         if (typeof(Object).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) != null)
         {
             Object asset = (Object)Activator.CreateInstance(type);

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -31,6 +32,24 @@ static class Play
     public static bool Saw(string line) => Driver.Lines.Contains(line);
 
     public static GameObject Object(string name) => Driver.Objects.First(o => o.name == name);
+
+    public static int Count(string name) => Driver.Objects.Count(o => o.name == name);
+
+    /// <summary>A tap where the object is now.</summary>
+    public static void Tap(GameObject o) =>
+        Do(FormattableString.Invariant($"click {o.transform.position.x} {o.transform.position.y}"));
+
+    /// <summary>Waits, a few frames at a time, for an object that fits, up to the given seconds.</summary>
+    public static GameObject WaitFor(Func<GameObject, bool> fits, float seconds = 30)
+    {
+        for (float t = 0; t < seconds; t += 0.05f)
+        {
+            GameObject found = Driver.Objects.FirstOrDefault(o => o.activeInHierarchy && fits(o));
+            if (found != null) return found;
+            Do("wait 0.05");
+        }
+        throw new TimeoutException("nothing fits");
+    }
 
     /// <summary>Moves on to the given scene as the level chooser and the loading screen do.</summary>
     public static void Scene(int index)
