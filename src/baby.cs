@@ -20,7 +20,7 @@ public class baby : MonoBehaviour {
 			// one click.
 			if (col.OverlapPoint(touchPositio))
 			{
-				Instantiate(babyinstate,Camera.main.WorldToScreenPoint(Input.mousePosition),Quaternion.identity);
+				Instantiate(babyinstate,touchPositio,Quaternion.identity);
 				Destroy(gameObject);
 			}
 		}

@@ -75,6 +75,7 @@ public class StoryPaintTests
         Start();
         Do("click baby");
         Assert.True(Saw("spawn babyinstate(Clone)") && Saw("destroy baby"));
+        Assert.Equal(new Vector3(-6, -3, 0).ToString(), Object("babyinstate(Clone)").transform.position.ToString());
         Do("press Playareascript.Playbtn", "wait 2");
         Vector3 camera = Camera.main.transform.position;
         Assert.Equal(new Vector3(2, 1, -10).ToString(), camera.ToString());
