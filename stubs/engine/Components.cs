@@ -130,12 +130,7 @@ namespace UnityEngine
         public Material material
         {
             get => materialValue;
-            set
-            {
-                if (materialValue == value) return;
-                materialValue = value;
-                Driver.Trace($"material {gameObject.name} = {value}");
-            }
+            set => Driver.Change(ref materialValue, value, $"material {gameObject.name} = {value}");
         }
     }
 
@@ -148,12 +143,7 @@ namespace UnityEngine
         public Sprite sprite
         {
             get => spriteValue;
-            set
-            {
-                if (spriteValue == value) return;
-                spriteValue = value;
-                Driver.Trace($"sprite {gameObject.name} = {value}");
-            }
+            set => Driver.Change(ref spriteValue, value, $"sprite {gameObject.name} = {value}");
         }
     }
 

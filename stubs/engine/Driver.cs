@@ -102,6 +102,14 @@ namespace UnityEngine
             Output?.WriteLine($"{now,7:0.00}  {line}");
         }
 
+        /// <summary>Sets a visible value, tracing the line only when the value changes.</summary>
+        internal static void Change<T>(ref T field, T value, string line)
+        {
+            if (Equals(field, value)) return;
+            field = value;
+            Trace(line);
+        }
+
         /// <summary>A log line is traced again only once it differs from the last one.</summary>
         internal static void Log(string line)
         {

@@ -43,12 +43,7 @@ namespace UnityEngine.UI
         public string text
         {
             get => value;
-            set
-            {
-                if (this.value == value) return;
-                this.value = value;
-                Driver.Trace($"text {gameObject.name} = \"{value}\"");
-            }
+            set => Driver.Change(ref this.value, value, $"text {gameObject.name} = \"{value}\"");
         }
     }
 
@@ -59,12 +54,7 @@ namespace UnityEngine.UI
         public Sprite sprite
         {
             get => spriteValue;
-            set
-            {
-                if (spriteValue == value) return;
-                spriteValue = value;
-                Driver.Trace($"sprite {gameObject.name} = {value}");
-            }
+            set => Driver.Change(ref spriteValue, value, $"sprite {gameObject.name} = {value}");
         }
     }
 
@@ -75,12 +65,7 @@ namespace UnityEngine.UI
         public Texture texture
         {
             get => textureValue;
-            set
-            {
-                if (textureValue == value) return;
-                textureValue = value;
-                Driver.Trace($"texture {gameObject.name} = {value}");
-            }
+            set => Driver.Change(ref textureValue, value, $"texture {gameObject.name} = {value}");
         }
     }
 
@@ -96,9 +81,7 @@ namespace UnityEngine.UI
             set
             {
                 float v = Mathf.Clamp(value, minValue, maxValue);
-                if (current == v) return;
-                current = v;
-                Driver.Trace($"slider {gameObject.name} = {Mathf.Text(v)}");
+                Driver.Change(ref current, v, $"slider {gameObject.name} = {Mathf.Text(v)}");
             }
         }
     }
