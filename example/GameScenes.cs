@@ -36,6 +36,8 @@ public static partial class Scenes
         g.camera = story;
         g.balloons = Balloons(g, typeof(rhymsballoon), "rhymsballoon0", "rhymsballoon1", "rhymsballoon2", "rhymsballoon3", "rhymsballoon4");
         Fill(g);
+        for (int v = 2; v <= 25; v++) Hide((GameObject)typeof(gamemanger).GetField("view" + v).GetValue(g));
+        Hide(g.insidesitting1, g.insidesitting2, g.playviewmain, g.playview2, g.playview0);
         Hide(g.background1, g.background2, g.background3, g.background4, g.background5, g.background6,
             g.background7, g.background8, g.Background9, g.Background10, g.maincanvas, g.partical);
     }
