@@ -48,6 +48,10 @@ public class PromoTests
         Assert.True(Saw("banner banner-unit-0001 shown"));
         Do("press levelscreen.levelscreens 3", "wait 0.02");
         Assert.True(Saw("interstitial interstitial-unit-0001 shown"));
+        Do("wait 6.1");
+        Assert.Equal(3, Application.loadedLevel);
+        Assert.True(Saw("banner banner-unit-0001 hidden"));
+        Assert.Equal(2, Driver.Lines.FindAll(l => l == "interstitial interstitial-unit-0001 loaded").Count);
     }
 
     [Fact]
