@@ -11,6 +11,7 @@ public class StoryPaintTests
         Start();
         Scene(3);
         Camera main = Object("maincamera").GetComponent<Camera>(), story = Object("camera").GetComponent<Camera>();
+        Assert.False(Object("backgroundsound").GetComponent<AudioSource>().isPlaying);
         Do("wait 6");
         Assert.True(main.orthographicSize > 4.5f);
         Do("wait 4");
