@@ -22,12 +22,7 @@ public class DressPuzzleCardTests
         Do("press gamemangerdressup.selectsiscloth 1", "press gamemangerdressup.selectbrocloth 3",
             "press gamemangerdressup.selectmomcloth 2", "press gamemangerdressup.selectdadcloth 1", "wait 0.05");
         Assert.False(Object("canvas").activeSelf);
-        Do("wait 10.1");
-        Assert.Contains(Driver.Lines, l => l.StartsWith("spawn") && l.Contains("balloon(Clone)"));
-        Do("wait 5");
-        Assert.True(Saw("show goodjobpopup"));
-        Do("press gamemangerdressup.nextbtn1");
-        Assert.Equal(8, Application.loadedLevel);
+        EndsInBalloonsAndThePopup(10.1f, "gamemangerdressup.nextbtn1", 8);
     }
 
     [Fact]
@@ -63,12 +58,7 @@ public class DressPuzzleCardTests
             Do("press gamemangerpuzzel.next");
         }
         Assert.False(Object("nextbtn").activeSelf);
-        Do("wait 10.1");
-        Assert.Contains(Driver.Lines, l => l.StartsWith("spawn") && l.Contains("balloon(Clone)"));
-        Do("wait 5");
-        Assert.True(Saw("show goodjobpopup"));
-        Do("press gamemangerpuzzel.nextbtn1");
-        Assert.Equal(9, Application.loadedLevel);
+        EndsInBalloonsAndThePopup(10.1f, "gamemangerpuzzel.nextbtn1", 9);
     }
 
     [Fact]

@@ -51,6 +51,21 @@ static class Play
         throw new TimeoutException("nothing fits");
     }
 
+    /// <summary>
+    /// The ending the games share: balloons within the given seconds, the good-job popup five
+    /// seconds later, and its next button leading to the next scene.
+    /// </summary>
+    public static void EndsInBalloonsAndThePopup(float seconds, string next, int nextScene)
+    {
+        Do(FormattableString.Invariant($"wait {seconds}"));
+        Assert.Contains(Driver.Lines, l => l.StartsWith("spawn") && l.Contains("balloon(Clone)"));
+        Assert.False(Saw("show goodjobpopup"));
+        Do("wait 5");
+        Assert.True(Saw("show goodjobpopup"));
+        Do("press " + next);
+        Assert.Equal(nextScene, Application.loadedLevel);
+    }
+
     /// <summary>Moves on to the given scene as the level chooser and the loading screen do.</summary>
     public static void Scene(int index)
     {

@@ -33,12 +33,7 @@ public class ShadowBalloonTests
             Do("wait 0.5");
         }
         Assert.True(Object("movehand").GetComponent<Animator>().GetBool("move"));
-        Do("wait 10");
-        Assert.Contains(Driver.Lines, l => l.StartsWith("spawn") && l.Contains("balloon(Clone)"));
-        Do("wait 5");
-        Assert.True(Saw("show goodjobpopup"));
-        Do("press shadowgamemanger.nextbtn1");
-        Assert.Equal(6, Application.loadedLevel);
+        EndsInBalloonsAndThePopup(10, "shadowgamemanger.nextbtn1", 6);
     }
 
     [Fact]

@@ -53,11 +53,7 @@ public class StoryPaintTests
         Assert.Equal(0, Count("trail(Clone)"));
         Do("press Paint.mom", "press Paint.bro", "press Paint.sis", "press Paint.baby");
         Assert.True(Object("background4").activeSelf && !Object("background0").activeSelf);
-        Do("wait 14.1");
-        Assert.Contains(Driver.Lines, l => l.StartsWith("spawn") && l.Contains("balloon(Clone)"));
-        Assert.True(Saw("show goodjobpopup"));
-        Do("press Paint.nextbtn1");
-        Assert.Equal(5, Application.loadedLevel);
+        EndsInBalloonsAndThePopup(9.1f, "Paint.nextbtn1", 5);
     }
 
     [Fact]
