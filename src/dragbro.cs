@@ -1,104 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// A dragged item. A drop within 1 unit of the "bro" target places a copy on "hand", and any other
-/// drop replaces it with a new item at "babyboxpoint".
+/// The bro piece of the shadow match: target tagged "bro", placed on "point3", sound tagged "bros".
 /// </summary>
-public class dragbro : MonoBehaviour
+public class dragbro : dragmember
 {
-    Vector2 dist;
-
-    float posx;
-    float posy;
-    public int count;
     public GameObject brother;
-    public GameObject instatepoint;
     public GameObject brotherbox;
-    public GameObject babyboxpoint;
-    public GameObject partical;
-    public AudioSource babyaudio;
-    // Start is called before the first frame update
-    void Start()
-    {
-        instatepoint = GameObject.FindWithTag("point3");
-        babyboxpoint =GameObject.FindWithTag("babyboxpoint");
-        babyaudio = GameObject.FindWithTag("bros").GetComponent<AudioSource>();
-    }
 
-    // Update is called once per frame
-    void Update()
-    {
-
-        if (Input.GetMouseButtonDown(0))
-        {
-
-            // The screen-space offset between pointer and object is kept, so the object does not
-            // jump under the pointer when a drag starts.
-            dist = Camera.main.WorldToScreenPoint(transform.position);
-
-            posx = Input.mousePosition.x - dist.x;
-
-            posy = Input.mousePosition.y - dist.y;
-
-        }
-
-
-
-        if (Input.GetMouseButton(0))
-        {
-
-            Vector2 curPos = new Vector2(Input.mousePosition.x - posx, Input.mousePosition.y - posy);
-
-            // Assigning this Vector2 to the position sets z to 0.
-            Vector2 worldPos = Camera.main.ScreenToWorldPoint(curPos);
-
-            transform.position = worldPos;
-
-        }
-
-        if (Input.GetMouseButtonUp(0))
-        {
-            // This runs on every release, whichever object was pressed.
-            if (Vector2.Distance(transform.position, GameObject.FindWithTag("bro").transform.position) < 1)
-            {
-                if (PlayerPrefs.GetInt("sound") == 0)
-                {
-                    GameObject.Find("Particalsound").GetComponent<AudioSource>().Play();
-                }
-                if (PlayerPrefs.GetInt("sound") == 1)
-                {
-                    GameObject.Find("Particalsound").GetComponent<AudioSource>().Stop();
-                }
-                GameObject baby = Instantiate(brother, instatepoint.transform.position, Quaternion.identity);
-                baby.transform.parent = GameObject.FindWithTag("hand").transform;
-                // The placed copy has dragging switched off, so it stays on the hand and ignores
-                // later touches.
-                baby.GetComponent<dragbro>().enabled=false;
-                if (PlayerPrefs.GetInt("sound") == 0)
-                {
-                    babyaudio.Play();
-                }
-                if (PlayerPrefs.GetInt("sound") == 1)
-                {
-                    babyaudio.UnPause();
-                }
-                var clone = Instantiate(partical, instatepoint.transform.position, Quaternion.identity);
-               
-                // The target and this item are both destroyed. The PlayerPrefs flags report that a
-                // placement happened, with "settext" set to 3 here.
-                Destroy(GameObject.FindWithTag("bro"));
-                Destroy(this.gameObject);
-                PlayerPrefs.SetInt("instateobjects", 1);
-                PlayerPrefs.SetInt("settext", 3);
-            }
-            else
-            {
-                transform.position = Vector2.Lerp(transform.position, GameObject.Find("boxpoint").transform.position, 1f * Time.deltaTime);
-                // A miss replaces this item with a fresh one from brotherbox, so the drag can start
-                // again.
-                var clone = Instantiate(brotherbox, babyboxpoint.transform.position, Quaternion.identity);
-                Destroy(this.gameObject);
-            }
-        }
-    }
+    protected override string member => "bro";
+    protected override int settext => 3;
+    protected override GameObject placed => brother;
+    protected override GameObject box => brotherbox;
 }

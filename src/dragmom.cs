@@ -1,104 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// A dragged item. A drop within 1 unit of the "mom" target places a copy on "hand", and any other
-/// drop replaces it with a new item at "babyboxpoint".
+/// The mom piece of the shadow match: target tagged "mom", placed on "point4", sound tagged "moms".
 /// </summary>
-public class dragmom : MonoBehaviour
+public class dragmom : dragmember
 {
-    Vector2 dist;
-
-    float posx;
-    float posy;
-    public int count;
     public GameObject mommy;
-    public GameObject instatepoint;
     public GameObject mommybox;
-    public GameObject babyboxpoint;
-    public GameObject partical;
-    public AudioSource babyaudio;
-    // Start is called before the first frame update
-    void Start()
-    {
-        instatepoint = GameObject.FindWithTag("point4");
-        babyboxpoint =GameObject.FindWithTag("babyboxpoint");
-        babyaudio = GameObject.FindWithTag("moms").GetComponent<AudioSource>();
-    }
 
-    // Update is called once per frame
-    void Update()
-    {
-
-        if (Input.GetMouseButtonDown(0))
-        {
-
-            // The screen-space offset between pointer and object is kept, so the object does not
-            // jump under the pointer when a drag starts.
-            dist = Camera.main.WorldToScreenPoint(transform.position);
-
-            posx = Input.mousePosition.x - dist.x;
-
-            posy = Input.mousePosition.y - dist.y;
-
-        }
-
-
-
-        if (Input.GetMouseButton(0))
-        {
-
-            Vector2 curPos = new Vector2(Input.mousePosition.x - posx, Input.mousePosition.y - posy);
-
-            // Assigning this Vector2 to the position sets z to 0.
-            Vector2 worldPos = Camera.main.ScreenToWorldPoint(curPos);
-
-            transform.position = worldPos;
-
-        }
-
-        if (Input.GetMouseButtonUp(0))
-        {
-            // This runs on every release, whichever object was pressed.
-            if (Vector2.Distance(transform.position, GameObject.FindWithTag("mom").transform.position) < 1)
-            {
-                if (PlayerPrefs.GetInt("sound") == 0)
-                {
-                    GameObject.Find("Particalsound").GetComponent<AudioSource>().Play();
-                }
-                if (PlayerPrefs.GetInt("sound") == 1)
-                {
-                    GameObject.Find("Particalsound").GetComponent<AudioSource>().Stop();
-                }
-                GameObject baby = Instantiate(mommy, instatepoint.transform.position, Quaternion.identity);
-                baby.transform.parent = GameObject.FindWithTag("hand").transform;
-                // The placed copy has dragging switched off, so it stays on the hand and ignores
-                // later touches.
-                baby.GetComponent<dragmom>().enabled=false;
-                if (PlayerPrefs.GetInt("sound") == 0)
-                {
-                    babyaudio.Play();
-                }
-                if (PlayerPrefs.GetInt("sound") == 1)
-                {
-                    babyaudio.UnPause();
-                }
-                var clone = Instantiate(partical, instatepoint.transform.position, Quaternion.identity);
-               
-                // The target and this item are both destroyed. The PlayerPrefs flags report that a
-                // placement happened, with "settext" set to 4 here.
-                Destroy(GameObject.FindWithTag("mom"));
-                Destroy(this.gameObject);
-                PlayerPrefs.SetInt("instateobjects", 1);
-                PlayerPrefs.SetInt("settext", 4);
-            }
-            else
-            {
-                transform.position = Vector2.Lerp(transform.position, GameObject.Find("boxpoint").transform.position, 1f * Time.deltaTime);
-                // A miss replaces this item with a fresh one from mommybox, so the drag can start
-                // again.
-                var clone = Instantiate(mommybox, babyboxpoint.transform.position, Quaternion.identity);
-                Destroy(this.gameObject);
-            }
-        }
-    }
+    protected override string member => "mom";
+    protected override int settext => 4;
+    protected override GameObject placed => mommy;
+    protected override GameObject box => mommybox;
 }

@@ -1,104 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// A dragged item. A drop within 1 unit of the "sis" target places a copy on "hand", and any other
-/// drop replaces it with a new item at "babyboxpoint".
+/// The sis piece of the shadow match: target tagged "sis", placed on "point2", sound tagged "siss".
 /// </summary>
-public class dragsis : MonoBehaviour
+public class dragsis : dragmember
 {
-    Vector2 dist;
-
-    float posx;
-    float posy;
-    public int count;
     public GameObject sister;
-    public GameObject instatepoint;
     public GameObject sisterbox;
-    public GameObject babyboxpoint;
-    public GameObject partical;
-    public AudioSource babyaudio;
-    // Start is called before the first frame update
-    void Start()
-    {
-        instatepoint = GameObject.FindWithTag("point2");
-        babyboxpoint =GameObject.FindWithTag("babyboxpoint");
-        babyaudio = GameObject.FindWithTag("siss").GetComponent<AudioSource>();
-    }
 
-    // Update is called once per frame
-    void Update()
-    {
-
-        if (Input.GetMouseButtonDown(0))
-        {
-
-            // The screen-space offset between pointer and object is kept, so the object does not
-            // jump under the pointer when a drag starts.
-            dist = Camera.main.WorldToScreenPoint(transform.position);
-
-            posx = Input.mousePosition.x - dist.x;
-
-            posy = Input.mousePosition.y - dist.y;
-
-        }
-
-
-
-        if (Input.GetMouseButton(0))
-        {
-
-            Vector2 curPos = new Vector2(Input.mousePosition.x - posx, Input.mousePosition.y - posy);
-
-            // Assigning this Vector2 to the position sets z to 0.
-            Vector2 worldPos = Camera.main.ScreenToWorldPoint(curPos);
-
-            transform.position = worldPos;
-
-        }
-
-        if (Input.GetMouseButtonUp(0))
-        {
-            // This runs on every release, whichever object was pressed.
-            if (Vector2.Distance(transform.position, GameObject.FindWithTag("sis").transform.position) < 1)
-            {
-                if (PlayerPrefs.GetInt("sound") == 0)
-                {
-                    GameObject.Find("Particalsound").GetComponent<AudioSource>().Play();
-                }
-                if (PlayerPrefs.GetInt("sound") == 1)
-                {
-                    GameObject.Find("Particalsound").GetComponent<AudioSource>().Stop();
-                }
-                GameObject baby = Instantiate(sister, instatepoint.transform.position, Quaternion.identity);
-                baby.transform.parent = GameObject.FindWithTag("hand").transform;
-                // The placed copy has dragging switched off, so it stays on the hand and ignores
-                // later touches.
-                baby.GetComponent<dragsis>().enabled=false;
-                if (PlayerPrefs.GetInt("sound") == 0)
-                {
-                    babyaudio.Play();
-                }
-                if (PlayerPrefs.GetInt("sound") == 1)
-                {
-                    babyaudio.UnPause();
-                }
-                var clone = Instantiate(partical, instatepoint.transform.position, Quaternion.identity);
-               
-                // The target and this item are both destroyed. The PlayerPrefs flags report that a
-                // placement happened, with "settext" set to 2 here.
-                Destroy(GameObject.FindWithTag("sis"));
-                Destroy(this.gameObject);
-                PlayerPrefs.SetInt("instateobjects", 1);
-                PlayerPrefs.SetInt("settext", 2);
-            }
-            else
-            {
-                transform.position = Vector2.Lerp(transform.position, GameObject.Find("boxpoint").transform.position, 1f * Time.deltaTime);
-                // A miss replaces this item with a fresh one from sisterbox, so the drag can start
-                // again.
-                var clone = Instantiate(sisterbox, babyboxpoint.transform.position, Quaternion.identity);
-                Destroy(this.gameObject);
-            }
-        }
-    }
+    protected override string member => "sis";
+    protected override int settext => 2;
+    protected override GameObject placed => sister;
+    protected override GameObject box => sisterbox;
 }

@@ -146,8 +146,13 @@ namespace UnityEngine
         {
             Type type = b.GetType();
             if (!methods.TryGetValue((type, message), out MethodInfo m))
-                methods[(type, message)] = m = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                    .FirstOrDefault(x => x.Name == message && x.GetParameters().Length == args.Length);
+            {
+                // As Unity does, a private message method of a base class counts too.
+                for (Type t = type; m == null && t != typeof(MonoBehaviour); t = t.BaseType)
+                    m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                        .FirstOrDefault(x => x.Name == message && x.GetParameters().Length == args.Length);
+                methods[(type, message)] = m;
+            }
             if (m != null) Guard(type.Name + "." + message, () => m.Invoke(b, args));
         }
 
