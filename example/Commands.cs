@@ -20,7 +20,10 @@ public static class Commands
             switch (w[0])
             {
                 case "press": Press(w[1], w.Length > 2 ? int.Parse(w[2]) : null); break;
-                case "click": Click(w.Length > 2 ? Point(w[1], w[2]) : Find(w[1]).transform.position, w.Length > 2 ? null : Find(w[1])); break;
+                case "click":
+                    GameObject target = w.Length > 2 ? null : Find(w[1]);
+                    Click(target?.transform.position ?? Point(w[1], w[2]), target);
+                    break;
                 case "drag": Drag(Find(w[1]).transform.position, w.Length > 3 ? Point(w[2], w[3]) : Find(w[2]).transform.position); break;
                 case "key": Driver.Key(Enum.Parse<KeyCode>(w[1])); break;
                 case "wait": Driver.Wait(float.Parse(w[1], CultureInfo.InvariantCulture)); break;

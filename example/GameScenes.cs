@@ -223,8 +223,9 @@ public static partial class Scenes
                 { new Vector2(-0.5f, -0.6f), new Vector2(0.5f, -0.6f), new Vector2(0.6f, 0.2f), new Vector2(0, 0.8f), new Vector2(-0.6f, 0.2f) };
             object b = Add(p, script ?? family[i]);
             Set(b, "spriteRenderer", look);
-            for (int k = 1; k <= 3; k++) Set(b, "sprite" + k, new Sprite { name = names[i] + k });
-            look.sprite = (Sprite)b.GetType().GetField("sprite1").GetValue(b);
+            Sprite[] sprites = { new Sprite { name = names[i] + 1 }, new Sprite { name = names[i] + 2 }, new Sprite { name = names[i] + 3 } };
+            for (int k = 0; k < 3; k++) Set(b, "sprite" + (k + 1), sprites[k]);
+            look.sprite = sprites[0];
         }
         for (int i = 1; i <= 5; i++) Set(manager, "point" + i, Make("point" + i, x: -9 + 3 * i, y: -6));
         return prefabs;

@@ -26,8 +26,7 @@ public static partial class Scenes
     {
         Common();
         Playareascript play = Fill(Make("Playareascript").AddComponent<Playareascript>());
-        play.quitpopup.SetActive(false);
-        play.SoundOffImg.SetActive(false);
+        Hide(play.quitpopup, play.SoundOffImg);
 
         // The music outlives scene loads; backgroundsound destroys later copies.
         GameObject music = Make("backgroundsound");
@@ -80,7 +79,7 @@ public static partial class Scenes
         {
             a.AddComponent<RawImage>();
             a.transform.parent = panel.transform;
-            a.SetActive(false);
+            Hide(a);
         }
         if (balloons)
         {

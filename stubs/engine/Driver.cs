@@ -304,15 +304,15 @@ namespace UnityEngine
         {
             var map = new Dictionary<object, object>();
             GameObject copy = CloneTree(source, null, map);
-            foreach (Component c in map.Values.OfType<Component>().Where(c => c is not Transform))
+            List<Component> copies = map.Values.OfType<Component>().Where(c => c is not Transform).ToList();
+            foreach (Component c in copies)
                 for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                         if (f.GetValue(c) is object v && map.TryGetValue(v, out object mapped)) f.SetValue(c, mapped);
             copy.name += "(Clone)";
             copy.transform.position = position;
             Trace("spawn " + copy.name);
-            foreach (Component c in map.Values.OfType<Component>().Where(c => c is not Transform).ToList())
-                Created(c);
+            foreach (Component c in copies) Created(c);
             return copy;
         }
 
