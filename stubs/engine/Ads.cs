@@ -53,10 +53,7 @@ namespace GoogleMobileAds.Api
         public void Show() => Driver.Trace($"interstitial {adUnitId} shown");
     }
 
-    public class AdFailedToLoadEventArgs : EventArgs
-    {
-        public string Message;
-    }
+    public class AdFailedToLoadEventArgs : EventArgs { }
 
     public class CustomNativeEventArgs : EventArgs { }
 }

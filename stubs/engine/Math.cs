@@ -98,9 +98,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random source = new System.Random();
-
-        public static void InitState(int seed) => source = new System.Random(seed);
+        static readonly System.Random source = new System.Random();
 
         /// <summary>min inclusive, max exclusive, as Unity's int overload.</summary>
         public static int Range(int min, int max) => max <= min ? min : source.Next(min, max);
