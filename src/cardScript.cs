@@ -7,7 +7,8 @@ using UnityEngine.UI;
 /// </summary>
 public class cardScript : MonoBehaviour {
 
-	// Set by gameManager while a pair is compared, so no other card turns until falseCheck ends.
+	// Set by gameManager while a pair is compared, so no other card turns until falseCheck ends;
+	// a new set of cards starts with none pending.
 	public static bool DO_NOT = false;
 
 	public int state;
@@ -23,6 +24,7 @@ public class cardScript : MonoBehaviour {
 		cardBack = manager.getCardBack();
 		cardFace = manager.getCardFace(cardValue);
 		GetComponent<Image>().sprite = cardBack;
+		DO_NOT = false;
 	}
 
 	// The card's Button calls this.

@@ -125,6 +125,9 @@ public class DressPuzzleCardTests
         Assert.Equal(0, Card(b).state);
         Do("click card" + c);
         Assert.Equal(1, Card(c).state);
+        // Leaving while a pair is compared leaves no comparison pending for the next cards.
+        Do("click card" + a, "press gameManager.back", "press levelscreen.levelscreens 9", "wait 8.1", "click card0");
+        Assert.Equal(1, Card(0).state);
     }
 
     [Fact]

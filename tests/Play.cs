@@ -19,7 +19,6 @@ static class Play
         Driver.Reset();
         backgroundsound.exist = false;
         moregameobject.exist = false;
-        cardScript.DO_NOT = false;
         Scenes.Register();
         Driver.Load(0);
     }
