@@ -28,7 +28,8 @@ public static class Commands
                 case "key": Driver.Key(Enum.Parse<KeyCode>(w[1])); break;
                 case "wait": Driver.Wait(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
                 case "where":
-                    GameObject o = Driver.Objects.FirstOrDefault(x => x.name == string.Join(' ', w[1..])) ?? throw new ArgumentException("no object " + string.Join(' ', w[1..]));
+                    string name = string.Join(' ', w[1..]);
+                    GameObject o = Driver.Objects.FirstOrDefault(x => x.name == name) ?? throw new ArgumentException("no object " + name);
                     Say($"{o.name} at {o.transform.position}, {(o.activeInHierarchy ? "active" : "inactive")}");
                     break;
                 default: Say("unknown command: " + line); break;
