@@ -106,12 +106,13 @@ public class Paint : MonoBehaviour
 			Invoke("instatepoint5", 1.5f);
 		}
 
-		// item reaches 5 only once dad, mom, bro, sis and baby have each been opened. The first
-		// popup follows about 1 + 8 + 5 = 14 s later, through counter1, counterstop and
-		// goodjobpopups.
+		// item reaches 5 only once dad, mom, bro, sis and baby have each been opened, and moves on
+		// to 6 here so the ending is queued once. The popup follows about 1 + 8 + 5 = 14 s later,
+		// through counter1, counterstop and goodjobpopups.
 		if (item == 5)
 		{
 			Invoke("counter1", 1.0f);
+			item = item + 1;
 		}
 
 		// Sound setting: 0 is audible, any other value pauses these.

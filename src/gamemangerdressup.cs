@@ -147,8 +147,8 @@ public class gamemangerdressup : MonoBehaviour {
 
 		// This reads the choice fields before this frame reloads them below, so it sees the
 		// previous frame's values. All five must be non-zero, meaning every member has picked an
-		// outfit other than index 0.
-		if(babyc>0 && sisc>0 && broc>0 && momc>0 && dadc>0)
+		// outfit other than index 0. The canvas hides here, so the ending is queued once.
+		if(babyc>0 && sisc>0 && broc>0 && momc>0 && dadc>0 && canvas.activeSelf)
 		{
 
 

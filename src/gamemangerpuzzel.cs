@@ -123,13 +123,13 @@ public class gamemangerpuzzel : MonoBehaviour {
     }
 
 
-        // Runs every frame while the condition holds, so counter is scheduled again each frame. It
-        // also sets balloon so the next-button block below does not fire for this same completion.
+        // Resetting "next" to 0 schedules counter once for a finished puzzle. It also sets balloon
+        // so the next-button block below does not fire for this same completion.
         if (PlayerPrefs.GetInt("puzzel") == 4 && counttap >=4 && PlayerPrefs.GetInt("next") == 4)
         {
             {
                 Invoke("counter", 2f);
-                
+                PlayerPrefs.SetInt("next", 0);
                 balloon = 1;
             }
         }
@@ -140,6 +140,7 @@ public class gamemangerpuzzel : MonoBehaviour {
         {
             {
                 Invoke("counter", 2f);
+                PlayerPrefs.SetInt("next", 0);
                 balloon = 1;
             }
         }

@@ -52,18 +52,23 @@ static class Play
 
     /// <summary>
     /// The ending the games share: balloons within the given seconds, the good-job popup five
-    /// seconds later, and its next button leading to the next scene.
+    /// seconds later with no more balloons after it, and its next button leading to the next scene.
     /// </summary>
     public static void EndsInBalloonsAndThePopup(float seconds, string next, int nextScene)
     {
         Do(FormattableString.Invariant($"wait {seconds}"));
-        Assert.Contains(Driver.Lines, l => l.StartsWith("spawn") && l.Contains("balloon(Clone)"));
+        Assert.True(Balloons() > 0);
         Assert.False(Saw("show goodjobpopup"));
         Do("wait 5");
         Assert.True(Saw("show goodjobpopup"));
+        int balloons = Balloons();
+        Do("wait 3");
+        Assert.Equal(balloons, Balloons());
         Do("press " + next);
         Assert.Equal(nextScene, Application.loadedLevel);
     }
+
+    static int Balloons() => Driver.Lines.Count(l => l.StartsWith("spawn") && l.Contains("balloon(Clone)"));
 
     /// <summary>Moves on to the given scene as the level chooser and the loading screen do.</summary>
     public static void Scene(int index)
