@@ -68,10 +68,10 @@ public class gameManager : MonoBehaviour {
 			Invoke ("instatepoint4",2.0f);
 			Invoke ("instatepoint5",1.5f);
 		}
-			// Sound setting: 0 plays, 1 pauses; any other value does neither.
+			// Sound setting: 0 unpauses, 1 pauses; any other value does neither.
 			if (PlayerPrefs.GetInt ("sound") == 0) {
-				btnclick.Play ();
-				cardclick.Play ();
+				btnclick.UnPause ();
+				cardclick.UnPause ();
 			}
 			if (PlayerPrefs.GetInt ("sound") == 1) {
 				btnclick.Pause ();

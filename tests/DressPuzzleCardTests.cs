@@ -95,6 +95,7 @@ public class DressPuzzleCardTests
         Scene(9);
         Do("click card0");
         Assert.Equal(0, Card(0).state);
+        Assert.False(Saw("play btnclick") || Saw("play cardclick"));
         Do("wait 2");
         Assert.Equal(2, Enumerable.Range(0, 8).Count(i => Card(i).cardValue == 3));
         MatchAll();
