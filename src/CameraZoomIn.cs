@@ -40,8 +40,8 @@ public class CameraZoomIn : MonoBehaviour
 
         if (move == 0)
         {
-            // This runs every frame while move is 0, so many calls may queue, and each sets the
-            // same state.
+            // This runs every frame while move is 0, so many calls queue; the first to fire
+            // cancels the rest.
             Invoke("zoomin", 5f);
         }
 
@@ -54,6 +54,7 @@ public class CameraZoomIn : MonoBehaviour
     public void zoomin()
     {
         move = 2;
+        CancelInvoke("zoomin");
         Invoke("zoomout", 2f);
     }
 }
