@@ -22,8 +22,6 @@ public class Post : MonoBehaviour {
 		StartCoroutine(WaitForRequest(www));
         ads.SetActive(false);
         BlackScreen.SetActive(false);
-        Invoke("done2",2f);
-        Invoke("done",3f);
 
 
     }
@@ -41,6 +39,8 @@ public class Post : MonoBehaviour {
 			
 			appid =  itemdata["1"]["initialAdCategoryId"].ToString();
             Debug.Log(appid);
+            // The app list is asked for once the category id is here.
+            Invoke("done2",2f);
 			
 			
 			
@@ -74,7 +74,7 @@ public class Post : MonoBehaviour {
         }
         else {
             Debug.Log("WWW Error: "+ www.error);
-            done();
+            Invoke("done",3f);
         }    
 
     }
@@ -103,7 +103,8 @@ public class Post : MonoBehaviour {
             applink = itemdata[0]["app_link"].ToString();
 
             Debug.Log(applink);
-
+            // The image is asked for once its URL is here, about 3 s after Start.
+            Invoke("done",1f);
 
         }
         else

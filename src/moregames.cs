@@ -32,6 +32,7 @@ public class moregames : MonoBehaviour {
 			
 			
 			appid =  itemdata["1"]["moreAdPackage"].ToString();
+			GetComponent<moregameslink>().data();
 		
 			
 			

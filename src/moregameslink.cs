@@ -38,18 +38,8 @@ public class moregameslink : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-
-		Invoke("data",1.0f);
-		Invoke("img1",2.0f);
-		Invoke("img2",2.0f);
-		Invoke("img3",2.0f);
-		Invoke("img4",2.0f);
-		Invoke("img5",2.0f);
-		Invoke("img6",2.0f);
-		Invoke("img7",2.0f);
-		Invoke("img8",2.0f);
-		Invoke("img9",2.0f);
-		Invoke("img10",2.0f);
+		// moregames asks for the list (data) once it has the package id, and the list loads the
+		// images.
 	}
 	
 	// Update is called once per frame
@@ -74,55 +64,77 @@ public class moregameslink : MonoBehaviour {
 			info4.description.Add(jsondata["data"][m]["app_description"].ToString());
 		}
 
+		// A list of fewer than ten games fills the first slots and leaves the rest as they are;
+		// each filled slot then loads its image.
+		if (info4.but_image.Count < 1) return;
 		view = info4.but_image[0].ToString();
 		title[0].text = info4.but_title[0].ToString();
 		description[0].text = info4.description[0].ToString();
 		links = info4.applink[0].ToString();	
+		img1();
 		
+		if (info4.but_image.Count < 2) return;
 		view1 = info4.but_image[1].ToString();
 		title[1].text = info4.but_title[1].ToString();
 		description[1].text = info4.description[1].ToString();
 		links1 = info4.applink[1].ToString();	
+		img2();
 		
+		if (info4.but_image.Count < 3) return;
 		view2 = info4.but_image[2].ToString();
 		title[2].text = info4.but_title[2].ToString();
 		description[2].text = info4.description[2].ToString();
 		links2 = info4.applink[2].ToString();	
+		img3();
 		
+		if (info4.but_image.Count < 4) return;
 		view3 = info4.but_image[3].ToString();
 		title[3].text = info4.but_title[3].ToString();
 		description[3].text = info4.description[3].ToString();
 		links3 = info4.applink[3].ToString();	
+		img4();
 		
+		if (info4.but_image.Count < 5) return;
 		view4 = info4.but_image[4].ToString();
 		title[4].text = info4.but_title[4].ToString();
 		description[4].text = info4.description[4].ToString();
 		links4 = info4.applink[4].ToString();	
+		img5();
 		
+		if (info4.but_image.Count < 6) return;
 		view5 = info4.but_image[5].ToString();
 		title[5].text = info4.but_title[5].ToString();
 		description[5].text = info4.description[5].ToString();
 		links5 = info4.applink[5].ToString();	
+		img6();
 		
+		if (info4.but_image.Count < 7) return;
 		view6 = info4.but_image[6].ToString();
 		title[6].text = info4.but_title[6].ToString();
 		description[6].text = info4.description[6].ToString();
 		links6 = info4.applink[6].ToString();	
+		img7();
 		
+		if (info4.but_image.Count < 8) return;
 		view7 = info4.but_image[7].ToString();
 		title[7].text = info4.but_title[7].ToString();
 		description[7].text = info4.description[7].ToString();
 		links7 = info4.applink[7].ToString();	
+		img8();
 		
+		if (info4.but_image.Count < 9) return;
 		view8 = info4.but_image[8].ToString();
 		title[8].text = info4.but_title[8].ToString();
 		description[8].text = info4.description[8].ToString();
 		links8 = info4.applink[8].ToString();	
+		img9();
 		
+		if (info4.but_image.Count < 10) return;
 		view9 = info4.but_image[9].ToString();
 		title[9].text = info4.but_title[9].ToString();
 		description[9].text = info4.description[9].ToString();
 		links9 = info4.applink[9].ToString();
+		img10();
 	}
 
 	public void data()

@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 using static Play;
@@ -19,6 +22,21 @@ public class PromoTests
         Assert.True(Saw("open URL http://moregames.example/apps/shape-puzzle"));
         Do("press More.cross");
         Assert.False(Object("moregamecanvas").activeSelf);
+    }
+
+    [Fact]
+    public void AListOfFewerThanTenGamesFillsItsOwnSlots()
+    {
+        JsonNode promo = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "promo.json")));
+        while (promo["games"].AsArray().Count > 3) promo["games"].AsArray().RemoveAt(3);
+        string file = Path.GetTempFileName();
+        File.WriteAllText(file, promo.ToJsonString());
+        using PromoServer server = new PromoServer(0, file);
+        File.Delete(file);
+        Start($"http://127.0.0.1:{server.Port}");
+        Do("wait 2.1");
+        Assert.True(Saw("text title2 = \"Colour Splash\"") && Saw("show ads2") && !Saw("show ads3"));
+        Assert.DoesNotContain(Driver.Lines, l => l.StartsWith("exception") || l.EndsWith("empty URL"));
     }
 
     [Fact]
@@ -61,7 +79,8 @@ public class PromoTests
         Do("wait 3.1");
         Assert.Equal(1, PlayerPrefs.GetInt("notadsload"));
         Assert.Contains(Driver.Lines, l => l.StartsWith("log WWW Error: Connection refused"));
-        Assert.Contains(Driver.Lines, l => l.StartsWith("log ERROR: Connection refused"));
+        // Without an id no list is asked for, and no image without its URL.
+        Assert.DoesNotContain(Driver.Lines, l => l.StartsWith("log ERROR") || l.Contains("app_list") || l.EndsWith("empty URL"));
         Do("press Playareascript.moregames");
         Assert.False(Object("moregamecanvas").activeSelf);
         Assert.False(Object("BlackScreen").activeSelf);

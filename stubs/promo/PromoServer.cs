@@ -16,9 +16,10 @@ public sealed class PromoServer : IDisposable
 
     public int Port { get; }
 
-    public PromoServer(int port = 0)
+    /// <summary>Serves the given data file, promo.json beside the program by default.</summary>
+    public PromoServer(int port = 0, string file = "promo.json")
     {
-        data = JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "promo.json"))).RootElement;
+        data = JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, file))).RootElement;
         listener = new TcpListener(IPAddress.Loopback, port);
         listener.Start();
         Port = ((IPEndPoint)listener.LocalEndpoint).Port;
