@@ -72,6 +72,7 @@ public static partial class Scenes
             foreach (GameObject prefab in new[] { piece, box, placed })
             {
                 object drag = Add(prefab, drags[i]);
+                prefab.AddComponent<BoxCollider2D>();
                 Set(drag, copies[i], placed);
                 Set(drag, copies[i] + "box", prefab == piece ? box : piece);
                 Set(drag, "partical", effect);

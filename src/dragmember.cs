@@ -15,6 +15,8 @@ public abstract class dragmember : MonoBehaviour
     public GameObject babyboxpoint;
     public GameObject partical;
     public AudioSource babyaudio;
+    // Set when a press starts on this item; only such a press drags and drops it.
+    bool held;
 
     // The member's tag, which its target carries; its sound is tagged with it and an "s".
     protected abstract string member { get; }
@@ -34,20 +36,21 @@ public abstract class dragmember : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
+            held = GetComponent<Collider2D>().OverlapPoint(Camera.main.ScreenToWorldPoint(Input.mousePosition));
             // The screen-space offset between pointer and piece is kept, as in dragdad.
             dist = Camera.main.WorldToScreenPoint(transform.position);
             posx = Input.mousePosition.x - dist.x;
             posy = Input.mousePosition.y - dist.y;
         }
 
-        if (Input.GetMouseButton(0))
+        if (held && Input.GetMouseButton(0))
         {
             Vector2 curPos = new Vector2(Input.mousePosition.x - posx, Input.mousePosition.y - posy);
             Vector2 worldPos = Camera.main.ScreenToWorldPoint(curPos);
             transform.position = worldPos;
         }
 
-        if (Input.GetMouseButtonUp(0))
+        if (held && Input.GetMouseButtonUp(0))
         {
             if (Vector2.Distance(transform.position, GameObject.FindWithTag(member).transform.position) < 1)
             {

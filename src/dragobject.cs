@@ -17,6 +17,8 @@ public class dragobject : MonoBehaviour
     public GameObject babyboxpoint;
     public GameObject partical;
     public AudioSource babyaudio;
+    // Set when a press starts on this item; only such a press drags and drops it.
+    bool held;
 
 
 
@@ -34,6 +36,7 @@ public class dragobject : MonoBehaviour
 
         if (Input.GetMouseButtonDown(0))
         {
+            held = GetComponent<Collider2D>().OverlapPoint(Camera.main.ScreenToWorldPoint(Input.mousePosition));
 
             // The screen-space offset between pointer and object is kept, so the object does not
             // jump under the pointer when a drag starts.
@@ -47,7 +50,7 @@ public class dragobject : MonoBehaviour
 
 
 
-        if (Input.GetMouseButton(0))
+        if (held && Input.GetMouseButton(0))
         {
 
             Vector2 curPos = new Vector2(Input.mousePosition.x - posx, Input.mousePosition.y - posy);
@@ -59,9 +62,9 @@ public class dragobject : MonoBehaviour
 
         }
 
-        if (Input.GetMouseButtonUp(0))
+        if (held && Input.GetMouseButtonUp(0))
         {
-            // This runs on every release, whichever object was pressed.
+            // This runs only on the release of a press that began on this item.
             if (Vector2.Distance(transform.position, GameObject.FindWithTag("baby").transform.position) < 1)
             {
                 if (PlayerPrefs.GetInt("sound") == 0)

@@ -23,6 +23,10 @@ public class ShadowBalloonTests
         {
             GameObject piece = Piece();
             string m = Member(piece);
+            Vector3 at = piece.transform.position;
+            Do("drag hand 4 0");
+            Assert.Equal(at, piece.transform.position);
+            Assert.False(Saw($"destroy {piece.name}") || Saw($"spawn {m}box(Clone)"));
             Do($"drag {piece.name} {m}shadow", "wait 0.02");
             Assert.Equal("hand", Object(m + "placed(Clone)").transform.parent.name);
             Assert.True(Saw("play Particalsound") && Saw("play " + m + "s") && Saw("spawn partical(Clone)"));
