@@ -133,7 +133,7 @@ public class Paint : MonoBehaviour
 		{
 			// Reached when the first touch begins or the mouse is pressed, since && binds tighter
 			// than ||; the ray always uses Input.mousePosition.
-			thistrail = Instantiate(trailprefab, this.transform.position, Quaternion.identity) as GameObject;
+			thistrail = Instantiate(trailprefab, this.transform.position, Quaternion.identity);
 			Ray mouseRay = Camera.main.ScreenPointToRay(Input.mousePosition); // for 3D use this,May vary
 			if (PlayerPrefs.GetInt("sound") == 0)
 			{

@@ -17,8 +17,7 @@ public class Post : MonoBehaviour {
 
     void Start () {
 
-		string params1 = "http://www.promo-host.example/marketing/app/get_id.php";
-		WWW www = new WWW(params1);
+		WWW www = new WWW("http://www.promo-host.example/marketing/app/get_id.php");
 		StartCoroutine(WaitForRequest(www));
         ads.SetActive(false);
         BlackScreen.SetActive(false);
@@ -53,8 +52,7 @@ public class Post : MonoBehaviour {
     public void done()
     {
        
-        string p = description;
-        WWW w = new WWW(p);
+        WWW w = new WWW(description);
         StartCoroutine(WaitForRequest1(w));
 
     }
@@ -68,8 +66,7 @@ public class Post : MonoBehaviour {
             ads.SetActive(true);
             BlackScreen.SetActive(true);
 
-            var texture = www.texture;
-            ads.GetComponent<RawImage>().texture = texture;
+            ads.GetComponent<RawImage>().texture = www.texture;
             
         }
         else {

@@ -11,8 +11,7 @@ public class admobadsid : MonoBehaviour {
 
 	void Start () {
 	
-		string params1 = "http://www.promo-host.example/marketing/app/get_id.php";
-		WWW www = new WWW(params1);
+		WWW www = new WWW("http://www.promo-host.example/marketing/app/get_id.php");
 		StartCoroutine(WaitForRequest(www));
 
 	}

@@ -35,8 +35,7 @@ public class balloons : MonoBehaviour
         transform.Translate(0, speed * Time.deltaTime, 0);
         if (Input.GetMouseButtonDown(0))
         {
-            Vector3 v3 = Input.mousePosition;
-            Vector3 wp = Camera.main.ScreenToWorldPoint(v3);
+            Vector3 wp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
             PolygonCollider2D col = GetComponent<PolygonCollider2D>();
             // Every balloon checks the same click, so overlapping balloons all react to one tap.

@@ -32,8 +32,7 @@ public class balloonthree : MonoBehaviour
         transform.Translate(0, speed * Time.deltaTime, 0);
         if (Input.GetMouseButtonDown(0))
         {
-            Vector3 v3 = Input.mousePosition;
-            Vector3 wp = Camera.main.ScreenToWorldPoint(v3);
+            Vector3 wp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
             PolygonCollider2D col = GetComponent<PolygonCollider2D>();
             if (col.OverlapPoint(wp))

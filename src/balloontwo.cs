@@ -34,9 +34,7 @@ public class balloontwo : MonoBehaviour
         // reacts.
         if (Input.GetMouseButtonDown(0))
         {
-         // The cast to Vector2 drops the camera's z, so the point lies on the 2D plane that
-         // OverlapPoint tests.
-         Vector3 touchPosition = (Vector2) Camera.main.ScreenToWorldPoint(Input.mousePosition);
+         Vector3 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             PolygonCollider2D DemoColliders = GetComponent<PolygonCollider2D>();
             // If DemoCollider2D overlaps point where we touched...
             if (DemoColliders.OverlapPoint(touchPosition))

@@ -85,7 +85,7 @@ public class dragdad : MonoBehaviour
                 {
                     babyaudio.UnPause();
                 }
-                var clone = Instantiate(partical, instatepoint.transform.position, Quaternion.identity);
+                Instantiate(partical, instatepoint.transform.position, Quaternion.identity);
                
                 // The target and this item are both destroyed. The PlayerPrefs flags report that a
                 // placement happened, with "settext" set to 5 here.
@@ -99,7 +99,7 @@ public class dragdad : MonoBehaviour
                 transform.position = Vector2.Lerp(transform.position, GameObject.Find("boxpoint").transform.position, 1f * Time.deltaTime);
                 // A miss replaces this item with a fresh one from daddybox, so the drag can start
                 // again.
-                var clone = Instantiate(daddybox, babyboxpoint.transform.position, Quaternion.identity);
+                Instantiate(daddybox, babyboxpoint.transform.position, Quaternion.identity);
                 Destroy(this.gameObject);
             }
         }

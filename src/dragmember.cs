@@ -73,7 +73,7 @@ public abstract class dragmember : MonoBehaviour
                 {
                     babyaudio.UnPause();
                 }
-                var clone = Instantiate(partical, instatepoint.transform.position, Quaternion.identity);
+                Instantiate(partical, instatepoint.transform.position, Quaternion.identity);
                 Destroy(GameObject.FindWithTag(member));
                 Destroy(this.gameObject);
                 PlayerPrefs.SetInt("instateobjects", 1);
@@ -82,7 +82,7 @@ public abstract class dragmember : MonoBehaviour
             else
             {
                 transform.position = Vector2.Lerp(transform.position, GameObject.Find("boxpoint").transform.position, 1f * Time.deltaTime);
-                var clone = Instantiate(box, babyboxpoint.transform.position, Quaternion.identity);
+                Instantiate(box, babyboxpoint.transform.position, Quaternion.identity);
                 Destroy(this.gameObject);
             }
         }

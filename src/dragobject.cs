@@ -88,7 +88,7 @@ public class dragobject : MonoBehaviour
                 {
                     babyaudio.UnPause();
                 }
-                var clone = Instantiate(partical, instatepoint.transform.position, Quaternion.identity);
+                Instantiate(partical, instatepoint.transform.position, Quaternion.identity);
                 // The target and this item are both destroyed. The PlayerPrefs flags report that a
                 // placement happened, with "settext" set to 1 here.
                 Destroy(GameObject.FindWithTag("baby"));
@@ -101,7 +101,7 @@ public class dragobject : MonoBehaviour
                 transform.position = Vector2.Lerp(transform.position, GameObject.Find("boxpoint").transform.position, 1f * Time.deltaTime);
                 // A miss replaces this item with a fresh one from babybox, so the drag can start
                 // again.
-                var clone = Instantiate(babybox, babyboxpoint.transform.position, Quaternion.identity);
+                Instantiate(babybox, babyboxpoint.transform.position, Quaternion.identity);
                 Destroy(this.gameObject);
             }
         }

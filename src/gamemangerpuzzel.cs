@@ -756,14 +756,14 @@ public class gamemangerpuzzel : MonoBehaviour {
        
         // The upper bound of Random.Range for ints is exclusive, so any balloons index can be
         // picked. An empty balloons array would throw here.
-        GameObject instaballoon = (GameObject)Instantiate(balloons[Random.Range(0, balloons.Length)], point1.transform.position, Quaternion.identity);
+        Instantiate(balloons[Random.Range(0, balloons.Length)], point1.transform.position, Quaternion.identity);
               CancelInvoke("instatepoint1");
     }
 
     public void instatepoint2()
     {
         
-        GameObject instaballoon = (GameObject)Instantiate(balloons[Random.Range(0, balloons.Length)], point2.transform.position, Quaternion.identity);
+        Instantiate(balloons[Random.Range(0, balloons.Length)], point2.transform.position, Quaternion.identity);
       
         CancelInvoke("instatepoint2");
     }
@@ -771,21 +771,21 @@ public class gamemangerpuzzel : MonoBehaviour {
     public void instatepoint3()
     {
         
-        GameObject instaballoon = (GameObject)Instantiate(balloons[Random.Range(0, balloons.Length)], point3.transform.position, Quaternion.identity);
+        Instantiate(balloons[Random.Range(0, balloons.Length)], point3.transform.position, Quaternion.identity);
       
         CancelInvoke("instatepoint3");
     }
     public void instatepoint4()
     {
         
-        GameObject instaballoon = (GameObject)Instantiate(balloons[Random.Range(0, balloons.Length)], point4.transform.position, Quaternion.identity);
+        Instantiate(balloons[Random.Range(0, balloons.Length)], point4.transform.position, Quaternion.identity);
         
         CancelInvoke("instatepoint4");
     }
     public void instatepoint5()
     {
         
-        GameObject instaballoon = (GameObject)Instantiate(balloons[Random.Range(0, balloons.Length)], point5.transform.position, Quaternion.identity);
+        Instantiate(balloons[Random.Range(0, balloons.Length)], point5.transform.position, Quaternion.identity);
       
         CancelInvoke("instatepoint5");
     }

@@ -41,10 +41,9 @@ public class legscript : MonoBehaviour
             // Enlarged while held so the pointer stays inside it during the drag; OnMouseUp
             // restores 1 by 1.
             col.size = new Vector2(10.0f, 10.0f);
-            Vector2 vec2 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             // Eases toward the pointer; at 60 fps, 10 * deltaTime covers about a sixth of the gap
             // per frame.
-            transform.position = Vector3.Lerp(transform.position, vec2, 10f * Time.deltaTime);
+            transform.position = Vector3.Lerp(transform.position, vec, 10f * Time.deltaTime);
             GetComponent<BoxCollider2D>().isTrigger = true;
         }
     }
@@ -57,8 +56,7 @@ public class legscript : MonoBehaviour
         
         if (col.OverlapPoint(vec))
         {
-            Vector2 vec2 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            transform.position = Vector3.Lerp(transform.position, vec2, 10f * Time.deltaTime);
+            transform.position = Vector3.Lerp(transform.position, vec, 10f * Time.deltaTime);
         }
     }
     void OnMouseUp()

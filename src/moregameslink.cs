@@ -230,9 +230,7 @@ public class moregameslink : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt ("notadsload",0);
 			ads[0].SetActive (true);
-			Texture tex = www.texture;
-			
-			ads[0].GetComponent<RawImage>().texture = tex;
+			ads[0].GetComponent<RawImage>().texture = www.texture;
 		}
 		else 
 		{
@@ -260,8 +258,7 @@ public class moregameslink : MonoBehaviour {
 		if (www.error == null)
 		{
 			ads[1].SetActive (true);
-			Texture tex = www.texture;
-			ads[1].GetComponent<RawImage>().texture = tex;
+			ads[1].GetComponent<RawImage>().texture = www.texture;
 		}
 		else 
 		{
@@ -286,9 +283,7 @@ public class moregameslink : MonoBehaviour {
 		if (www.error == null)
 		{
 			ads[2].SetActive (true);
-			Texture tex = www.texture;
-			
-			ads[2].GetComponent<RawImage>().texture = tex;
+			ads[2].GetComponent<RawImage>().texture = www.texture;
 		}
 		else 
 		{
@@ -313,9 +308,7 @@ public class moregameslink : MonoBehaviour {
 		if (www.error == null)
 		{
 			ads[3].SetActive (true);
-			Texture tex = www.texture;
-			
-			ads[3].GetComponent<RawImage>().texture = tex;
+			ads[3].GetComponent<RawImage>().texture = www.texture;
 		}
 		else 
 		{
@@ -340,9 +333,7 @@ public class moregameslink : MonoBehaviour {
 		if (www.error == null)
 		{
 			ads[4].SetActive (true);
-			Texture tex = www.texture;
-			
-			ads[4].GetComponent<RawImage>().texture = tex;
+			ads[4].GetComponent<RawImage>().texture = www.texture;
 		}
 		else 
 		{
@@ -367,9 +358,7 @@ public class moregameslink : MonoBehaviour {
 		if (www.error == null)
 		{
 			ads[5].SetActive (true);
-			Texture tex = www.texture;
-			
-			ads[5].GetComponent<RawImage>().texture = tex;
+			ads[5].GetComponent<RawImage>().texture = www.texture;
 		}
 		else 
 		{
@@ -394,9 +383,7 @@ public class moregameslink : MonoBehaviour {
 		if (www.error == null)
 		{
 			ads[6].SetActive (true);
-			Texture tex = www.texture;
-			
-			ads[6].GetComponent<RawImage>().texture = tex;
+			ads[6].GetComponent<RawImage>().texture = www.texture;
 		}
 		else 
 		{
@@ -421,9 +408,7 @@ public class moregameslink : MonoBehaviour {
 		if (www.error == null)
 		{
 			ads[7].SetActive (true);
-			Texture tex = www.texture;
-			
-			ads[7].GetComponent<RawImage>().texture = tex;
+			ads[7].GetComponent<RawImage>().texture = www.texture;
 		}
 		else 
 		{
@@ -448,9 +433,7 @@ public class moregameslink : MonoBehaviour {
 		if (www.error == null)
 		{
 			ads[8].SetActive (true);
-			Texture tex = www.texture;
-			
-			ads[8].GetComponent<RawImage>().texture = tex;
+			ads[8].GetComponent<RawImage>().texture = www.texture;
 		}
 		else 
 		{
@@ -475,9 +458,7 @@ public class moregameslink : MonoBehaviour {
 		if (www.error == null)
 		{
 			ads[9].SetActive (true);
-			Texture tex = www.texture;
-			
-			ads[9].GetComponent<RawImage>().texture = tex;
+			ads[9].GetComponent<RawImage>().texture = www.texture;
 		}
 		else 
 		{

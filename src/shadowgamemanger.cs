@@ -123,7 +123,7 @@ public class shadowgamemanger : MonoBehaviour
         if (counter < 5)
         {
             int i = Random.Range(0, objects.Count);
-            GameObject obj = Instantiate(objects[i], instatepoint.transform.position,Quaternion.identity);
+            Instantiate(objects[i], instatepoint.transform.position,Quaternion.identity);
             // Only the first piece lights an indicator; index 0 to 4 maps to baby, sis, bro, mom,
             // dad while the list is still in its original order.
             if (counter < 1)
