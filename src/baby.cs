@@ -13,14 +13,14 @@ public class baby : MonoBehaviour {
 
 		if (Input.GetMouseButtonDown(0))
 		{
-			Vector2 touchPositio = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			Vector2 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			BoxCollider2D col = GetComponent<BoxCollider2D>();
 
 			// Only this object's own BoxCollider2D is tested, so overlapping copies all react to
 			// one click.
-			if (col.OverlapPoint(touchPositio))
+			if (col.OverlapPoint(touchPosition))
 			{
-				Instantiate(babyinstate,touchPositio,Quaternion.identity);
+				Instantiate(babyinstate,touchPosition,Quaternion.identity);
 				Destroy(gameObject);
 			}
 		}

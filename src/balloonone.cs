@@ -29,9 +29,9 @@ public class balloonone : MonoBehaviour {
 
 		// Every balloon under the click reacts, not just the topmost.
 		if (Input.GetMouseButtonDown (0)) {
-			Vector3 mous = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			Vector3 touchPosition = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			PolygonCollider2D col = GetComponent<PolygonCollider2D> ();
-			if (col.OverlapPoint (mous)) {
+			if (col.OverlapPoint (touchPosition)) {
 				ChangeTheDarnSprite ();
 			}
 		}

@@ -35,11 +35,11 @@ public class balloons : MonoBehaviour
         transform.Translate(0, speed * Time.deltaTime, 0);
         if (Input.GetMouseButtonDown(0))
         {
-            Vector3 wp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            Vector3 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
             PolygonCollider2D col = GetComponent<PolygonCollider2D>();
             // Every balloon checks the same click, so overlapping balloons all react to one tap.
-            if (col.OverlapPoint(wp))
+            if (col.OverlapPoint(touchPosition))
             {
                 ChangeTheDarnSprite();
             }

@@ -32,10 +32,10 @@ public class balloonthree : MonoBehaviour
         transform.Translate(0, speed * Time.deltaTime, 0);
         if (Input.GetMouseButtonDown(0))
         {
-            Vector3 wp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            Vector3 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
             PolygonCollider2D col = GetComponent<PolygonCollider2D>();
-            if (col.OverlapPoint(wp))
+            if (col.OverlapPoint(touchPosition))
             {
                 ChangeTheDarnSprite();
             }

@@ -35,9 +35,9 @@ public class balloontwo : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
          Vector3 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            PolygonCollider2D DemoColliders = GetComponent<PolygonCollider2D>();
-            // If DemoCollider2D overlaps point where we touched...
-            if (DemoColliders.OverlapPoint(touchPosition))
+            PolygonCollider2D col = GetComponent<PolygonCollider2D>();
+            // If the collider holds the point where we touched...
+            if (col.OverlapPoint(touchPosition))
             {
                 ChangeTheDarnSprite();     
             }

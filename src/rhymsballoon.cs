@@ -31,10 +31,10 @@ public class rhymsballoon : MonoBehaviour
        // Each balloon tests the click itself, so one tap pops every balloon under the pointer.
        if (Input.GetMouseButtonDown(0))
         {
-   Vector3 v3 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+   Vector3 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
        PolygonCollider2D col = this.GetComponent<PolygonCollider2D>();
 
-     if(col.OverlapPoint(v3))
+     if(col.OverlapPoint(touchPosition))
             {
      ChangeTheDarnSprite();
             }
