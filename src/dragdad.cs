@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class dragdad : MonoBehaviour
 {
-    Vector2 dist;
+    Vector2 screenPos;
 
     float posx;
     float posy;
@@ -37,11 +37,11 @@ public class dragdad : MonoBehaviour
 
             // The screen-space offset between pointer and object is kept, so the object does not
             // jump under the pointer when a drag starts.
-            dist = Camera.main.WorldToScreenPoint(transform.position);
+            screenPos = Camera.main.WorldToScreenPoint(transform.position);
 
-            posx = Input.mousePosition.x - dist.x;
+            posx = Input.mousePosition.x - screenPos.x;
 
-            posy = Input.mousePosition.y - dist.y;
+            posy = Input.mousePosition.y - screenPos.y;
 
         }
 
@@ -72,11 +72,11 @@ public class dragdad : MonoBehaviour
                 {
                     GameObject.Find("Particalsound").GetComponent<AudioSource>().Stop();
                 }
-                GameObject baby = Instantiate(daddy, instatepoint.transform.position, Quaternion.identity);
-                baby.transform.parent = GameObject.FindWithTag("hand").transform;
+                GameObject copy = Instantiate(daddy, instatepoint.transform.position, Quaternion.identity);
+                copy.transform.parent = GameObject.FindWithTag("hand").transform;
                 // The placed copy has dragging switched off, so it stays on the hand and ignores
                 // later touches.
-                baby.GetComponent<dragdad>().enabled=false;
+                copy.GetComponent<dragdad>().enabled=false;
                 if (PlayerPrefs.GetInt("sound") == 0)
                 {
                     babyaudio.Play();

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public abstract class dragmember : MonoBehaviour
 {
-    Vector2 dist;
+    Vector2 screenPos;
 
     float posx;
     float posy;
@@ -38,9 +38,9 @@ public abstract class dragmember : MonoBehaviour
         {
             held = GetComponent<Collider2D>().OverlapPoint(Camera.main.ScreenToWorldPoint(Input.mousePosition));
             // The screen-space offset between pointer and piece is kept, as in dragdad.
-            dist = Camera.main.WorldToScreenPoint(transform.position);
-            posx = Input.mousePosition.x - dist.x;
-            posy = Input.mousePosition.y - dist.y;
+            screenPos = Camera.main.WorldToScreenPoint(transform.position);
+            posx = Input.mousePosition.x - screenPos.x;
+            posy = Input.mousePosition.y - screenPos.y;
         }
 
         if (held && Input.GetMouseButton(0))

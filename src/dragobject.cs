@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class dragobject : MonoBehaviour
 {
-    Vector2 dist;
+    Vector2 screenPos;
 
     float posx;
     float posy;
@@ -40,11 +40,11 @@ public class dragobject : MonoBehaviour
 
             // The screen-space offset between pointer and object is kept, so the object does not
             // jump under the pointer when a drag starts.
-            dist = Camera.main.WorldToScreenPoint(transform.position);
+            screenPos = Camera.main.WorldToScreenPoint(transform.position);
 
-            posx = Input.mousePosition.x - dist.x;
+            posx = Input.mousePosition.x - screenPos.x;
 
-            posy = Input.mousePosition.y - dist.y;
+            posy = Input.mousePosition.y - screenPos.y;
 
         }
 
@@ -75,11 +75,11 @@ public class dragobject : MonoBehaviour
                 {
                     GameObject.Find("Particalsound").GetComponent<AudioSource>().Stop();
                 }
-                GameObject baby = Instantiate(this.baby, instatepoint.transform.position, Quaternion.identity);
-                baby.transform.parent = GameObject.FindWithTag("hand").transform;
+                GameObject copy = Instantiate(baby, instatepoint.transform.position, Quaternion.identity);
+                copy.transform.parent = GameObject.FindWithTag("hand").transform;
                 // The placed copy has dragging switched off, so it stays on the hand and ignores
                 // later touches.
-                baby.GetComponent<dragobject>().enabled=false;
+                copy.GetComponent<dragobject>().enabled=false;
                 if (PlayerPrefs.GetInt("sound") == 0)
                 {
                     babyaudio.Play();
