@@ -168,10 +168,10 @@ public class Paint : MonoBehaviour
 		{
 			pencilscrach.Stop();
 
-			TrailRenderer texture = trailprefab.GetComponent<TrailRenderer>();
+			TrailRenderer trail = trailprefab.GetComponent<TrailRenderer>();
 			// Raised on the prefab, not the instance, so each later stroke sorts above all earlier
 			// ones; this is how eraser strokes cover pencil strokes.
-			texture.sortingOrder = texture.sortingOrder + 1;
+			trail.sortingOrder = trail.sortingOrder + 1;
 
 			// A stroke ending within 0.1 units of its start counts as a tap and is removed,
 			// including a loop that closes on itself.
@@ -376,11 +376,11 @@ public class Paint : MonoBehaviour
 
 		// Every object tagged "Trail" is destroyed, so strokes never carry over to another
 		// picture.
-		GameObject[] Boxes = GameObject.FindGameObjectsWithTag("Trail");
+		GameObject[] trails = GameObject.FindGameObjectsWithTag("Trail");
 
-		for (int i = 0; i < Boxes.Length; i++)
+		for (int i = 0; i < trails.Length; i++)
 		{
-			Destroy(Boxes[i]);
+			Destroy(trails[i]);
 		}
 	}
 
@@ -399,11 +399,11 @@ public class Paint : MonoBehaviour
 
 		background[1].SetActive(true);
 
-		GameObject[] Boxes = GameObject.FindGameObjectsWithTag("Trail");
+		GameObject[] trails = GameObject.FindGameObjectsWithTag("Trail");
 
-		for (int i = 0; i < Boxes.Length; i++)
+		for (int i = 0; i < trails.Length; i++)
 		{
-			Destroy(Boxes[i]);
+			Destroy(trails[i]);
 		}
 	}
 	public void bro()
@@ -421,11 +421,11 @@ public class Paint : MonoBehaviour
 
 		background[2].SetActive(true);
 
-		GameObject[] Boxes = GameObject.FindGameObjectsWithTag("Trail");
+		GameObject[] trails = GameObject.FindGameObjectsWithTag("Trail");
 
-		for (int i = 0; i < Boxes.Length; i++)
+		for (int i = 0; i < trails.Length; i++)
 		{
-			Destroy(Boxes[i]);
+			Destroy(trails[i]);
 		}
 	}
 	public void sis()
@@ -443,11 +443,11 @@ public class Paint : MonoBehaviour
 
 		background[3].SetActive(true);
 
-		GameObject[] Boxes = GameObject.FindGameObjectsWithTag("Trail");
+		GameObject[] trails = GameObject.FindGameObjectsWithTag("Trail");
 
-		for (int i = 0; i < Boxes.Length; i++)
+		for (int i = 0; i < trails.Length; i++)
 		{
-			Destroy(Boxes[i]);
+			Destroy(trails[i]);
 		}
 	}
 	public void baby()
@@ -465,11 +465,11 @@ public class Paint : MonoBehaviour
 
 		background[4].SetActive(true);
 
-		GameObject[] Boxes = GameObject.FindGameObjectsWithTag("Trail");
+		GameObject[] trails = GameObject.FindGameObjectsWithTag("Trail");
 
-		for (int i = 0; i < Boxes.Length; i++)
+		for (int i = 0; i < trails.Length; i++)
 		{
-			Destroy(Boxes[i]);
+			Destroy(trails[i]);
 		}
 	}
 

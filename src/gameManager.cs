@@ -124,24 +124,24 @@ public class gameManager : MonoBehaviour {
 		return cardFace [i - 1];
 		}
 	void checkCards () {
-		List<int> c = new List<int> ();
+		List<int> faceUp = new List<int> ();
 		for (int i = 0; i < cards.Length; i++) {
 			if (cards [i].GetComponent<cardScript> ().state == 1) {
-				c.Add (i);
+				faceUp.Add (i);
 			}
 		}
 
 		// Compares only when exactly two cards are in state 1.
-		if (c.Count == 2) {
-			cardComparison (c);
+		if (faceUp.Count == 2) {
+			cardComparison (faceUp);
 		}
 	}
 
-	void cardComparison (List<int> c) {
+	void cardComparison (List<int> faceUp) {
 		
 		cardScript.DO_NOT = true;
-		int x = 0;
-		if (cards [c [0]].GetComponent<cardScript> ().cardValue == cards [c [1]].GetComponent<cardScript> ().cardValue) {
+		int state = 0;
+		if (cards [faceUp [0]].GetComponent<cardScript> ().cardValue == cards [faceUp [1]].GetComponent<cardScript> ().cardValue) {
 			
 			if (PlayerPrefs.GetInt ("sound") == 0) {
 				vocals[Random.Range(0,vocals.Length)].Play ();
@@ -152,7 +152,7 @@ public class gameManager : MonoBehaviour {
 				}
 			}
 			// State 2 marks a matched pair. A mismatch sets both cards back to 0.
-			x = 2;
+			state = 2;
 			_matches--;
 
 			if (_matches == 0) {
@@ -176,10 +176,10 @@ public class gameManager : MonoBehaviour {
 			}
 		}
 
-		for (int i = 0; i < c.Count; i++) {
+		for (int i = 0; i < faceUp.Count; i++) {
 
-			cards[c[i]].GetComponent<cardScript>().state = x;
-			cards[c[i]].GetComponent<cardScript>().falseCheck();
+			cards[faceUp[i]].GetComponent<cardScript>().state = state;
+			cards[faceUp[i]].GetComponent<cardScript>().falseCheck();
 		}
 	}
 

@@ -168,9 +168,9 @@ public class gamemangerdressup : MonoBehaviour {
 		}
 		else
 		{
-			foreach(GameObject i in clothofbaby)
+			foreach(GameObject cloth in clothofbaby)
 			{
-				i.SetActive(false);
+				cloth.SetActive(false);
 			}
 			
 			clothofbaby[babyc].SetActive(true);
@@ -182,9 +182,9 @@ public class gamemangerdressup : MonoBehaviour {
 		}
 		else
 		{
-			foreach(GameObject j in clothofsis)
+			foreach(GameObject cloth in clothofsis)
 			{
-				j.SetActive(false);
+				cloth.SetActive(false);
 			}
 			
 			clothofsis[sisc].SetActive(true);
@@ -196,9 +196,9 @@ public class gamemangerdressup : MonoBehaviour {
 		}
 		else
 		{
-			foreach(GameObject k in clothofbro)
+			foreach(GameObject cloth in clothofbro)
 			{
-				k.SetActive(false);
+				cloth.SetActive(false);
 			}
 			
 			clothofbro[broc].SetActive(true);
@@ -210,9 +210,9 @@ public class gamemangerdressup : MonoBehaviour {
 		}
 		else
 		{
-			foreach(GameObject l in clothofmom)
+			foreach(GameObject cloth in clothofmom)
 			{
-				l.SetActive(false);
+				cloth.SetActive(false);
 			}
 			
 			clothofmom[momc].SetActive(true);
@@ -224,9 +224,9 @@ public class gamemangerdressup : MonoBehaviour {
 		}
 		else
 		{
-			foreach(GameObject m in clothofdad)
+			foreach(GameObject cloth in clothofdad)
 			{
-				m.SetActive(false);
+				cloth.SetActive(false);
 			}
 			
 			clothofdad[dadc].SetActive(true);
@@ -252,13 +252,13 @@ public class gamemangerdressup : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// temp becomes the index of the member being shown. Each scroll animator is forced back to
+	/// member becomes the index of the member being shown. Each scroll animator is forced back to
 	/// "New State" before "Scrollcloths" plays, which restarts the clothes scroll from the
 	/// beginning.
 	/// </summary>
-	public void click(int temp)
+	public void click(int member)
 	{
-		this.item=temp;
+		this.item=member;
 
 		for(int i=0;i<scorrel.Length;i++)
 		{
@@ -277,7 +277,7 @@ public class gamemangerdressup : MonoBehaviour {
 	/// Picking an outfit plays a random voice clip when sound is on, pauses all clips when muted,
 	/// saves the choice and spawns the sparkle at particalpoint.
 	/// </summary>
-	public void selectbabycloth(int temp)
+	public void selectbabycloth(int outfit)
 	{
 
 		if(PlayerPrefs.GetInt("sound")==0)
@@ -300,13 +300,13 @@ public class gamemangerdressup : MonoBehaviour {
 			
 		}
 
-		PlayerPrefs.SetInt ("Number", temp);
+		PlayerPrefs.SetInt ("Number", outfit);
 		
 		Instantiate (paritcal, particalpoint.transform.position, Quaternion.identity);
 		
 	}
 
-	public void selectsiscloth(int temp)
+	public void selectsiscloth(int outfit)
 	{
 
 		if(PlayerPrefs.GetInt("sound")==0)
@@ -328,12 +328,12 @@ public class gamemangerdressup : MonoBehaviour {
 			}
 			
 		}
-		PlayerPrefs.SetInt ("Number1", temp);
+		PlayerPrefs.SetInt ("Number1", outfit);
 		Instantiate (paritcal, particalpoint.transform.position, Quaternion.identity);
 		
 	}
 
-	public void selectbrocloth(int temp)
+	public void selectbrocloth(int outfit)
 	{
 
 		if(PlayerPrefs.GetInt("sound")==0)
@@ -355,12 +355,12 @@ public class gamemangerdressup : MonoBehaviour {
 			}
 			
 		}
-		PlayerPrefs.SetInt ("Number2", temp);
+		PlayerPrefs.SetInt ("Number2", outfit);
 		Instantiate (paritcal, particalpoint.transform.position, Quaternion.identity);
 		
 	}
 
-	public void selectmomcloth(int temp)
+	public void selectmomcloth(int outfit)
 	{
 
 		if(PlayerPrefs.GetInt("sound")==0)
@@ -382,12 +382,12 @@ public class gamemangerdressup : MonoBehaviour {
 			}
 			
 		}
-		PlayerPrefs.SetInt ("Number3", temp);
+		PlayerPrefs.SetInt ("Number3", outfit);
 		Instantiate (paritcal, particalpoint.transform.position, Quaternion.identity);
 		
 	}
 
-	public void selectdadcloth(int temp)
+	public void selectdadcloth(int outfit)
 	{
 
 
@@ -410,7 +410,7 @@ public class gamemangerdressup : MonoBehaviour {
 			}
 			
 		}
-		PlayerPrefs.SetInt ("Number4", temp);
+		PlayerPrefs.SetInt ("Number4", outfit);
 		Instantiate (paritcal, particalpoint.transform.position, Quaternion.identity);
 		
 	}
