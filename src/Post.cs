@@ -53,11 +53,11 @@ public class Post : MonoBehaviour {
     {
        
         WWW w = new WWW(description);
-        StartCoroutine(WaitForRequest1(w));
+        StartCoroutine(WaitForImage(w));
 
     }
 
-    IEnumerator WaitForRequest1(WWW www)
+    IEnumerator WaitForImage(WWW www)
     {
         yield return www;
         // check for errors
@@ -88,7 +88,7 @@ public class Post : MonoBehaviour {
         Application.OpenURL(applink);
 
     }
-    IEnumerator WaitForRequest2(WWW www)
+    IEnumerator WaitForAppList(WWW www)
     {
         yield return www;
         // check for errors
@@ -115,15 +115,15 @@ public class Post : MonoBehaviour {
         Debug.Log("Posting JSON...");
         appnumber = appid;
         Debug.Log(appnumber);
-        string rul = "http://promo-host.example/game/index.php/json/app_list?app_type=2&category_id=" +appnumber;
+        string url = "http://promo-host.example/game/index.php/json/app_list?app_type=2&category_id=" +appnumber;
         string limit = "&limit=" + "1";
 
-        Debug.Log(rul);
+        Debug.Log(url);
 
-        WWW w = new WWW(rul + limit);
+        WWW w = new WWW(url + limit);
 
 
-        StartCoroutine(WaitForRequest2(w));
+        StartCoroutine(WaitForAppList(w));
 
     }
 

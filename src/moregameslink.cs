@@ -49,91 +49,91 @@ public class moregameslink : MonoBehaviour {
 	void Processjson(string jsonString)
 	{
 		JsonData jsondata = JsonMapper.ToObject(jsonString);
-		parseJSON info4 = new parseJSON();
-		info4.but_title = new System.Collections.ArrayList();
-		info4.but_image = new System.Collections.ArrayList();
-		info4.applink = new System.Collections.ArrayList();
-		info4.description = new System.Collections.ArrayList();
+		parseJSON info = new parseJSON();
+		info.but_title = new System.Collections.ArrayList();
+		info.but_image = new System.Collections.ArrayList();
+		info.applink = new System.Collections.ArrayList();
+		info.description = new System.Collections.ArrayList();
 
 
 		for(int m=0; m<jsondata["data"].Count;m++)
 		{
-			info4.but_image.Add(jsondata["data"][m]["app_icon"].ToString());
-			info4.but_title.Add(jsondata["data"][m]["app_title"].ToString());
-			info4.applink.Add(jsondata["data"][m]["app_link"].ToString());
-			info4.description.Add(jsondata["data"][m]["app_description"].ToString());
+			info.but_image.Add(jsondata["data"][m]["app_icon"].ToString());
+			info.but_title.Add(jsondata["data"][m]["app_title"].ToString());
+			info.applink.Add(jsondata["data"][m]["app_link"].ToString());
+			info.description.Add(jsondata["data"][m]["app_description"].ToString());
 		}
 
 		// A list of fewer than ten games fills the first slots and leaves the rest as they are;
 		// each filled slot then loads its image.
-		if (info4.but_image.Count < 1) return;
-		view = info4.but_image[0].ToString();
-		title[0].text = info4.but_title[0].ToString();
-		description[0].text = info4.description[0].ToString();
-		links = info4.applink[0].ToString();	
+		if (info.but_image.Count < 1) return;
+		view = info.but_image[0].ToString();
+		title[0].text = info.but_title[0].ToString();
+		description[0].text = info.description[0].ToString();
+		links = info.applink[0].ToString();	
 		img1();
 		
-		if (info4.but_image.Count < 2) return;
-		view1 = info4.but_image[1].ToString();
-		title[1].text = info4.but_title[1].ToString();
-		description[1].text = info4.description[1].ToString();
-		links1 = info4.applink[1].ToString();	
+		if (info.but_image.Count < 2) return;
+		view1 = info.but_image[1].ToString();
+		title[1].text = info.but_title[1].ToString();
+		description[1].text = info.description[1].ToString();
+		links1 = info.applink[1].ToString();	
 		img2();
 		
-		if (info4.but_image.Count < 3) return;
-		view2 = info4.but_image[2].ToString();
-		title[2].text = info4.but_title[2].ToString();
-		description[2].text = info4.description[2].ToString();
-		links2 = info4.applink[2].ToString();	
+		if (info.but_image.Count < 3) return;
+		view2 = info.but_image[2].ToString();
+		title[2].text = info.but_title[2].ToString();
+		description[2].text = info.description[2].ToString();
+		links2 = info.applink[2].ToString();	
 		img3();
 		
-		if (info4.but_image.Count < 4) return;
-		view3 = info4.but_image[3].ToString();
-		title[3].text = info4.but_title[3].ToString();
-		description[3].text = info4.description[3].ToString();
-		links3 = info4.applink[3].ToString();	
+		if (info.but_image.Count < 4) return;
+		view3 = info.but_image[3].ToString();
+		title[3].text = info.but_title[3].ToString();
+		description[3].text = info.description[3].ToString();
+		links3 = info.applink[3].ToString();	
 		img4();
 		
-		if (info4.but_image.Count < 5) return;
-		view4 = info4.but_image[4].ToString();
-		title[4].text = info4.but_title[4].ToString();
-		description[4].text = info4.description[4].ToString();
-		links4 = info4.applink[4].ToString();	
+		if (info.but_image.Count < 5) return;
+		view4 = info.but_image[4].ToString();
+		title[4].text = info.but_title[4].ToString();
+		description[4].text = info.description[4].ToString();
+		links4 = info.applink[4].ToString();	
 		img5();
 		
-		if (info4.but_image.Count < 6) return;
-		view5 = info4.but_image[5].ToString();
-		title[5].text = info4.but_title[5].ToString();
-		description[5].text = info4.description[5].ToString();
-		links5 = info4.applink[5].ToString();	
+		if (info.but_image.Count < 6) return;
+		view5 = info.but_image[5].ToString();
+		title[5].text = info.but_title[5].ToString();
+		description[5].text = info.description[5].ToString();
+		links5 = info.applink[5].ToString();	
 		img6();
 		
-		if (info4.but_image.Count < 7) return;
-		view6 = info4.but_image[6].ToString();
-		title[6].text = info4.but_title[6].ToString();
-		description[6].text = info4.description[6].ToString();
-		links6 = info4.applink[6].ToString();	
+		if (info.but_image.Count < 7) return;
+		view6 = info.but_image[6].ToString();
+		title[6].text = info.but_title[6].ToString();
+		description[6].text = info.description[6].ToString();
+		links6 = info.applink[6].ToString();	
 		img7();
 		
-		if (info4.but_image.Count < 8) return;
-		view7 = info4.but_image[7].ToString();
-		title[7].text = info4.but_title[7].ToString();
-		description[7].text = info4.description[7].ToString();
-		links7 = info4.applink[7].ToString();	
+		if (info.but_image.Count < 8) return;
+		view7 = info.but_image[7].ToString();
+		title[7].text = info.but_title[7].ToString();
+		description[7].text = info.description[7].ToString();
+		links7 = info.applink[7].ToString();	
 		img8();
 		
-		if (info4.but_image.Count < 9) return;
-		view8 = info4.but_image[8].ToString();
-		title[8].text = info4.but_title[8].ToString();
-		description[8].text = info4.description[8].ToString();
-		links8 = info4.applink[8].ToString();	
+		if (info.but_image.Count < 9) return;
+		view8 = info.but_image[8].ToString();
+		title[8].text = info.but_title[8].ToString();
+		description[8].text = info.description[8].ToString();
+		links8 = info.applink[8].ToString();	
 		img9();
 		
-		if (info4.but_image.Count < 10) return;
-		view9 = info4.but_image[9].ToString();
-		title[9].text = info4.but_title[9].ToString();
-		description[9].text = info4.description[9].ToString();
-		links9 = info4.applink[9].ToString();
+		if (info.but_image.Count < 10) return;
+		view9 = info.but_image[9].ToString();
+		title[9].text = info.but_title[9].ToString();
+		description[9].text = info.description[9].ToString();
+		links9 = info.applink[9].ToString();
 		img10();
 	}
 
@@ -216,8 +216,8 @@ public class moregameslink : MonoBehaviour {
 	{
 		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view;
 		
-		WWW url = new WWW(imageURL);
-		StartCoroutine(WaitForRequest1(url));
+		WWW www = new WWW(imageURL);
+		StartCoroutine(WaitForRequest1(www));
 
 	}
 
@@ -245,8 +245,8 @@ public class moregameslink : MonoBehaviour {
 		
 		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view1;
 		
-		WWW url = new WWW(imageURL);
-		StartCoroutine(WaitForRequest2(url));
+		WWW www = new WWW(imageURL);
+		StartCoroutine(WaitForRequest2(www));
 		
 	}
 	
@@ -270,8 +270,8 @@ public class moregameslink : MonoBehaviour {
 		
 		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view2;
 		
-		WWW url = new WWW(imageURL);
-		StartCoroutine(WaitForRequest3(url));
+		WWW www = new WWW(imageURL);
+		StartCoroutine(WaitForRequest3(www));
 		
 	}
 	
@@ -295,8 +295,8 @@ public class moregameslink : MonoBehaviour {
 		
 		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view3;
 		
-		WWW url = new WWW(imageURL);
-		StartCoroutine(WaitForRequest4(url));
+		WWW www = new WWW(imageURL);
+		StartCoroutine(WaitForRequest4(www));
 		
 	}
 	
@@ -320,8 +320,8 @@ public class moregameslink : MonoBehaviour {
 		
 		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view4;
 		
-		WWW url = new WWW(imageURL);
-		StartCoroutine(WaitForRequest5(url));
+		WWW www = new WWW(imageURL);
+		StartCoroutine(WaitForRequest5(www));
 		
 	}
 	
@@ -345,8 +345,8 @@ public class moregameslink : MonoBehaviour {
 		
 		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view5;
 		
-		WWW url = new WWW(imageURL);
-		StartCoroutine(WaitForRequest6(url));
+		WWW www = new WWW(imageURL);
+		StartCoroutine(WaitForRequest6(www));
 		
 	}
 	
@@ -370,8 +370,8 @@ public class moregameslink : MonoBehaviour {
 		
 		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view6;
 		
-		WWW url = new WWW(imageURL);
-		StartCoroutine(WaitForRequest7(url));
+		WWW www = new WWW(imageURL);
+		StartCoroutine(WaitForRequest7(www));
 		
 	}
 	
@@ -395,8 +395,8 @@ public class moregameslink : MonoBehaviour {
 		
 		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view7;
 		
-		WWW url = new WWW(imageURL);
-		StartCoroutine(WaitForRequest8(url));
+		WWW www = new WWW(imageURL);
+		StartCoroutine(WaitForRequest8(www));
 		
 	}
 	
@@ -420,8 +420,8 @@ public class moregameslink : MonoBehaviour {
 		
 		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view8;
 		
-		WWW url = new WWW(imageURL);
-		StartCoroutine(WaitForRequest9(url));
+		WWW www = new WWW(imageURL);
+		StartCoroutine(WaitForRequest9(www));
 		
 	}
 	
@@ -445,8 +445,8 @@ public class moregameslink : MonoBehaviour {
 		
 		string imageURL = GameObject.FindWithTag("More").GetComponent<moregameslink>().view9;
 		
-		WWW url = new WWW(imageURL);
-		StartCoroutine(WaitForRequest10(url));
+		WWW www = new WWW(imageURL);
+		StartCoroutine(WaitForRequest10(www));
 		
 	}
 	
