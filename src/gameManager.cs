@@ -94,13 +94,13 @@ public class gameManager : MonoBehaviour {
 		// needed, or the search below never ends.
 		for (int i = 0; i < 2; i++) {
 			for (int j = 1; j < 5; j++) {
-				bool test = false;
+				bool free = false;
 				int rand = 0;
 
 				// Retries random slots until it hits a card not yet given a value.
-				while (!test) {
+				while (!free) {
 					rand = Random.Range (0, cards.Length);
-					test = !cards [rand].GetComponent<cardScript> ().initialized;
+					free = !cards [rand].GetComponent<cardScript> ().initialized;
 				}
 
 				cards [rand].GetComponent<cardScript> ().cardValue = j;
